@@ -1,0 +1,11 @@
+namespace LanreRa
+{
+    /// <summary>
+    /// spriteatlas资源加载器
+    /// </summary>
+    public interface ISpriteAtlasLoader
+    {
+        void Init();
+        void SetLoader(IBundleLoader loader);
+    }
+}

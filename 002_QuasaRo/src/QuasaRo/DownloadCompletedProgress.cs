@@ -1,0 +1,8 @@
+namespace QuasaRo
+{
+    /// <summary>
+    /// Delivers aggregate download statistics as they progress.
+    /// </summary>
+    public delegate void DownloadCompletedProgressHandler(
+        DownloadingStatisticalProgress statisticalProgress);
+}

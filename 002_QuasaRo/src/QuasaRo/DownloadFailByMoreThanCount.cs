@@ -1,0 +1,7 @@
+namespace QuasaRo
+{
+    /// <summary>
+    /// Same retry contract, used when the retry count is exceeded.
+    /// </summary>
+    public delegate void DownloadFailByMoreThanCountHandler(DownloadTryAgainHandler tryAgainHandler);
+}

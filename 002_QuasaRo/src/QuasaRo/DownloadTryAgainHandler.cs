@@ -1,0 +1,7 @@
+namespace QuasaRo
+{
+    /// <summary>
+    /// Invoking it restarts the failed download.
+    /// </summary>
+    public delegate void  DownloadTryAgainHandler();
+}

@@ -1,0 +1,12 @@
+namespace QuasaRo
+{
+    /// <summary>
+    /// None means no pause or resume request is pending.
+    /// </summary>
+    public enum eDownloadState
+    {
+        None,
+        Pause,
+        Resume,
+    }
+}
