@@ -1,0 +1,27 @@
+// Stand-in for UnityEngine.Bounds: an axis-aligned box by centre and extents.
+using System;
+
+namespace UnityEngine
+{
+    public struct Bounds
+    {
+        public Vector3 center;
+        public Vector3 extents;
+
+        public Bounds(Vector3 center, Vector3 size)
+        {
+            this.center = center;
+            extents = size * 0.5f;
+        }
+
+        public Vector3 size => extents * 2f;
+        public Vector3 min => center - extents;
+        public Vector3 max => center + extents;
+
+        public static bool operator ==(Bounds a, Bounds b) => a.center == b.center && a.extents == b.extents;
+        public static bool operator !=(Bounds a, Bounds b) => !(a == b);
+
+        public override bool Equals(object other) => other is Bounds b && this == b;
+        public override int GetHashCode() => HashCode.Combine(center, extents);
+    }
+}

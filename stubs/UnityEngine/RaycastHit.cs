@@ -1,0 +1,14 @@
+// Stand-in for UnityEngine.RaycastHit: where a ray met a collider.
+namespace UnityEngine
+{
+    public struct RaycastHit
+    {
+        public Collider collider { get; internal set; }
+
+        public Vector3 point { get; internal set; }
+
+        public float distance { get; internal set; }
+
+        public Transform transform => collider != null ? collider.transform : null;
+    }
+}
