@@ -88,6 +88,12 @@ namespace UnityEngine
             {
                 if (pair.Key is Component from) CopyFields(from, pair.Value, from.GetType(), map);
             }
+            if (source.transform.parent != null)
+            {
+                // A clone of a child keeps the original's place in the world.
+                root.transform.position = source.transform.position;
+                root.transform.rotation = source.transform.rotation;
+            }
             if (root.activeInHierarchy) root.ActivationChanged(true);
             return root;
         }
