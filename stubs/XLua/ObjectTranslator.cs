@@ -14,10 +14,15 @@ namespace XLua
     {
         // Lua side of the runtime: raising C# errors from Lua code, the per-type metatables and the CS table.
         const string Boot = @"
-local ERR, findclass, gc, tostr, eq = ...
+local ERR, findclass, gc, tostr, eq, log = ...
 local function chk(...) if ... == ERR then error((select(2, ...)), 0) end return ... end
 local function wrap(f) return function(...) return chk(f(...)) end end
-gc, tostr, eq, findclass = wrap(gc), wrap(tostr), wrap(eq), wrap(findclass)
+gc, tostr, eq, findclass, log = wrap(gc), wrap(tostr), wrap(eq), wrap(findclass), wrap(log)
+function print(...)
+  local t = {...}
+  for i = 1, select('#', ...) do t[i] = tostring(t[i]) end
+  log('LUA: ' .. table.concat(t, '\t'))
+end
 local function refl(raw)
   local cache = {}
   return function(o, k)
@@ -103,7 +108,8 @@ return H";
             PushRaw(l, Collect);
             PushRaw(l, ToText);
             PushRaw(l, SameValue);
-            if (l.PCall(5, 1, 0) != LuaStatus.OK)
+            PushRaw(l, Log);
+            if (l.PCall(6, 1, 0) != LuaStatus.OK)
                 throw new InvalidOperationException(l.ToString(-1));
             helpersRef = l.Ref(LuaRegistry.Index);
         }
@@ -402,6 +408,13 @@ return H";
         {
             LuaAPI.lua_pushstring(L, FastGetCSObj(L, 1)?.ToString() ?? "null");
             return 1;
+        }
+
+        /// <summary>Lua's print, to the engine's log.</summary>
+        int Log(IntPtr L)
+        {
+            UnityEngine.Debug.Log(LuaAPI.lua_tostring(L, 1));
+            return 0;
         }
 
         int SameValue(IntPtr L)
