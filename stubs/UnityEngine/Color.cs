@@ -21,8 +21,6 @@ namespace UnityEngine
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
 
         public static Color white => new Color(1, 1, 1, 1);
-        public static Color black => new Color(0, 0, 0, 1);
-        public static Color clear => new Color(0, 0, 0, 0);
 
         /// <summary>Interpolates with t clamped to [0, 1].</summary>
         public static Color Lerp(Color a, Color b, float t)

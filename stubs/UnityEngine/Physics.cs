@@ -6,8 +6,6 @@ namespace UnityEngine
 {
     public static class Physics
     {
-        public const int DefaultRaycastLayers = ~(1 << 2);
-
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             var hits = RaycastAll(ray, maxDistance, layerMask);

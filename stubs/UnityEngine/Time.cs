@@ -13,8 +13,6 @@ namespace UnityEngine
         /// <summary>Scaled seconds since the first frame.</summary>
         public static float time { get; private set; }
 
-        public static float unscaledDeltaTime { get; private set; }
-
         public static float unscaledTime { get; private set; }
 
         /// <summary>Real seconds since the program started.</summary>
@@ -27,7 +25,6 @@ namespace UnityEngine
         internal static void Advance(float unscaled)
         {
             frameCount++;
-            unscaledDeltaTime = unscaled;
             unscaledTime += unscaled;
             deltaTime = unscaled * timeScale;
             time += deltaTime;
@@ -35,7 +32,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            deltaTime = time = unscaledDeltaTime = unscaledTime = 0f;
+            deltaTime = time = unscaledTime = 0f;
             frameCount = 0;
             timeScale = 1f;
         }

@@ -15,7 +15,5 @@ namespace UnityEngine
             this.z = z;
             this.w = w;
         }
-
-        public override string ToString() => string.Format("({0:F2}, {1:F2}, {2:F2}, {3:F2})", x, y, z, w);
     }
 }
