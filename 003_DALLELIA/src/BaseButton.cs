@@ -35,6 +35,7 @@ namespace DALLELIA
 
         protected override void Update()
         {
+            base.Update();
             if (!Active)
                 return;
 

@@ -145,9 +145,10 @@ namespace DALLELIA
         //获取index格子的位置
         public Vector2Int GetViewportGridPosition(int index)
         {
-            // The result is relative to the cell under the viewport's top-left corner.
+            // Takes a 1-based index, like Show. The result is relative to the cell under the
+            // viewport's top-left corner.
             var leftTopGridPos = this.GetGridPos(new Vector2(this.viewportRectInContent.min.x, this.viewportRectInContent.max.y));
-            return this.IndexToGrid(index) - leftTopGridPos;
+            return this.IndexToGrid(index - 1) - leftTopGridPos;
         }
 
         /// <summary>
@@ -187,6 +188,17 @@ namespace DALLELIA
             // Grid y grows downward, so the rect's top gives the smallest row.
             var newMin = GetGridPos(new Vector2(rect.xMin, rect.yMax));
             var newMax = GetGridPos(new Vector2(rect.xMax, rect.yMin));
+
+            // Cells shown before the move are checked too, so a jump of more than one cell still
+            // pools the ones it leaves.
+            for (int i = 0; this.list != null && i < this.list.Length; i++)
+            {
+                if (this.list[i] != null)
+                {
+                    var grid = this.IndexToGrid(i);
+                    UpdateCell(grid.x, grid.y);
+                }
+            }
 
             if (this.layoutDirection == RecycleScrollLayoutDirection.Vertical)
             {
