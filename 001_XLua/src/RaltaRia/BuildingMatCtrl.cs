@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using XPUtil;
 namespace RaltaRia
 {
     public class BuildingMatCtrl

@@ -417,10 +417,10 @@ namespace RaltaRia
             Ray ray = CommonFunction.SimScreenPointToRay(MapCamera.Instance.MainCamera, new Vector3(Screen.width / 2, Screen.height / 2, 0));
             float enter = 0.0f;
             plane.Raycast(ray, out enter); //和逻辑固定的地面相交
-            // The depth used here comes from the screen-centre ray's distance to the ground plane,
-            // and it is given as the z of whatever screen point is passed in. With a centre
-            // distance of 20, any screen point is converted at depth 20.
-            return CommonFunction.SimScreenToWorldPoint(MapCamera.Instance.MainCamera, new Vector3(pScreenPos.x, pScreenPos.y, enter));
+            // The depth used here is the ground plane's depth at the screen centre: the ray starts on
+            // the near plane, so its distance to the plane plus the near distance. With a centre
+            // depth of 20, any screen point is converted at depth 20.
+            return CommonFunction.SimScreenToWorldPoint(MapCamera.Instance.MainCamera, new Vector3(pScreenPos.x, pScreenPos.y, enter + MapCamera.Instance.MainCamera.nearClipPlane));
         }
         /// <summary>
         /// 获得屏幕中心投射点贴近格子坐标位置

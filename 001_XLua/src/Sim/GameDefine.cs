@@ -1,5 +1,4 @@
 using UnityEngine;
-using Designer;
 using XPEngine;
 
 namespace Sim

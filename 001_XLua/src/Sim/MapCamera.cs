@@ -1,6 +1,5 @@
 using UnityEngine;
 using XPEngine;
-using XPidv3;
 using RaltaRia;
 using System.Collections.Generic;
 

@@ -110,7 +110,7 @@ namespace Sim
                 {
                     var mapObj = listContainMapObj[index];
                     var matCtrl = mapObj.BuildingMatCtrl;
-                    if (matCtrl)
+                    if (matCtrl != null)
                     {
                         matCtrl.SetHdrColor(0.5f, 0.1f, 0f);
                     }
@@ -238,10 +238,10 @@ namespace Sim
 
 
             var matCtrl = pObj.BuildingMatCtrl;
-            if (matCtrl)
+            if (matCtrl != null)
             {
                 // An object already showing another material is left out.
-                if (matCtrl.CurMat != BuildingMat.Normal)
+                if (matCtrl.CurMat.MatType != BuildingMatCtrl.EMatType.Render)
                 {
                     return false;
                 }

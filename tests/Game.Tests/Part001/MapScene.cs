@@ -1,0 +1,51 @@
+using System.Reflection;
+using RaltaRia;
+using Sim;
+using UnityEngine;
+using XLua;
+
+namespace Game.Tests.Part001
+{
+    /// <summary>A fresh scene holding what Unity's map scene would: "MapRoot", the directional light, the map camera.</summary>
+    static class MapScene
+    {
+        static readonly LuaEnv lua = new LuaEnv();
+
+        public static LuaTable Table(string fields) => (LuaTable)lua.DoString("return {" + fields + "}")[0];
+
+        /// <summary>MapCtrl built as Lua builds it, for a map of 40 x 30 tiles.</summary>
+        public static MapCtrl Build()
+        {
+            Engine.Reset();
+            new GameObject("MapRoot");
+            new GameObject(GameDefine.DirectionalLightName).AddComponent<Light>().type = LightType.Directional;
+            MapCtrl.Instance.Init(Table("mapId = 7, mapw = 40, mapH = 30, mapAltitude = 2, splitFogObsIds = '3,7', fogExtend = { lw = 2 }, isMainMap = true"));
+            return MapCtrl.Instance;
+        }
+
+        /// <summary>The map camera 10 above the origin looking down, orthographic, 10 units half height.</summary>
+        public static void Camera()
+        {
+            var go = new GameObject("MapCamera");
+            go.SetActive(false);
+            var camera = go.AddComponent<Camera>();
+            camera.orthographic = true;
+            camera.orthographicSize = 10;
+            go.transform.position = new Vector3(0, 10, 0);
+            go.transform.rotation = Quaternion.Euler(90, 0, 0);
+            var mapCamera = go.AddComponent<MapCamera>();
+            typeof(MapCamera).GetField("mainCamera", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mapCamera, camera);
+            go.SetActive(true);
+        }
+
+        /// <summary>A box collider on the layer, its centre at the position (under the parent when one is given).</summary>
+        public static GameObject Box(string name, int layer, Vector3 position, Vector3 size, Transform parent = null)
+        {
+            var go = new GameObject(name) { layer = layer };
+            go.transform.SetParent(parent, false);
+            go.transform.localPosition = position;
+            go.AddComponent<BoxCollider>().size = size;
+            return go;
+        }
+    }
+}
