@@ -3,7 +3,6 @@ using System.Linq;
 using UnityEngine;
 using XLua;
 using RaltaRia;
-using RaltaRia.data;
 namespace Sim
 {
     /// <summary>
