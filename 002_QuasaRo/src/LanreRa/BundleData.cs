@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using XPEngine;
 
 namespace LanreRa
 {
@@ -239,6 +240,37 @@ namespace LanreRa
             if (!mObject[bundlePath].ContainsKey(assetName))
             {
                 mObject[bundlePath].Add(assetName, asset);
+            }
+            return asset;
+        }
+        /// <summary>
+        /// 获取包里的指定类型对象
+        /// </summary>
+        public T GetObject<T>(string bundlePath, string assetName) where T : UnityEngine.Object
+        {
+            // Loaded by type, so a Sprite and a Texture2D of one name both resolve; the cache keeps
+            // the first non-null object under the name.
+            if (HasObject(bundlePath, assetName) && mObject[bundlePath][assetName] is T cached)
+            {
+                return cached;
+            }
+            if (!HasBundle(bundlePath))
+            {
+                return null;
+            }
+            if (mBundle[bundlePath] == null)
+            {
+                Debuger.LogError(string.Format("获取assetObject出错，bundlePath={0},assetName={1}", bundlePath, assetName));
+                return null;
+            }
+            T asset = mBundle[bundlePath].LoadAsset<T>(assetName);
+            if (!mObject.ContainsKey(bundlePath))
+            {
+                mObject.Add(bundlePath, new Dictionary<string, UnityEngine.Object>());
+            }
+            if (asset != null && (!mObject[bundlePath].TryGetValue(assetName, out UnityEngine.Object old) || old == null))
+            {
+                mObject[bundlePath][assetName] = asset;
             }
             return asset;
         }

@@ -1,0 +1,5 @@
+// Stand-in for UnityEngine.Sprite: a blank placeholder; no art exists.
+namespace UnityEngine
+{
+    public sealed class Sprite : Object { }
+}

@@ -1,0 +1,14 @@
+// Stand-in for UnityEngine.TextAsset: the bytes of a bundle entry.
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        internal TextAsset(byte[] bytes) => this.bytes = bytes;
+
+        public byte[] bytes { get; }
+
+        public string text => Encoding.UTF8.GetString(bytes);
+    }
+}
