@@ -120,6 +120,7 @@ namespace QuasaRo
         /// </summary>
         public void Pause()
         {
+            this.downloadState = eDownloadState.Pause;
             this.FailedDoNothing = true;
 
             if (this.threadMediator != null)
@@ -133,6 +134,8 @@ namespace QuasaRo
         /// </summary>
         public void Resume()
         {
+            this.downloadState = eDownloadState.Resume;
+            this.ResetBlock();
             if (this.threadMediator != null)
             {
                 this.threadMediator.Resume();

@@ -212,7 +212,12 @@ namespace QuasaRo
                 }
             }
 
-            this.mediator.SetProgress(this.downloadData.FileName, e.BytesReceived, actualAddBytes);
+            // A progress report can come on a pool thread after the download has completed and been cleared.
+            DownloadData data = this.downloadData;
+            if (data != null)
+            {
+                this.mediator.SetProgress(data.FileName, e.BytesReceived, actualAddBytes);
+            }
         }
 
         private int GetRangeTimeMs(DateTime lastTime, DateTime curTime)
