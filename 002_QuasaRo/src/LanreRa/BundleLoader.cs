@@ -236,6 +236,12 @@ namespace LanreRa
         /// </summary>
         private void LoadDependencieBundle(string bundlePath, string host = null)
         {
+            // The host is recorded even when loading failed, so a failed dependency can still
+            // block unloads.
+            if (!string.IsNullOrEmpty(host))
+            {
+                mBundleData.SetHostRes(bundlePath, host);
+            }
             // A bundle already loaded is not opened again, but a host is still recorded for it.
             if (mBundleData.HasBundle(bundlePath))
             {
@@ -262,12 +268,6 @@ namespace LanreRa
             catch (Exception e)
             {
                 Debuger.LogError("Error " + e.ToString());
-            }
-            // The host is recorded even when loading failed, so a failed dependency can still
-            // block unloads.
-            if (!string.IsNullOrEmpty(host))
-            {
-                mBundleData.SetHostRes(bundlePath, host);
             }
         }
         /// <summary>
