@@ -121,7 +121,7 @@ namespace Game.Tests.Part002
         }
 
         [Fact]
-        public void AStalledDownloadRaisesBlockAndPauses()
+        public void AStalledDownloadRaisesBlockOneCheckTimeAfterItStartsAndPauses()
         {
             Files.Setup();
             using var server = new FileServer();
@@ -129,9 +129,11 @@ namespace Game.Tests.Part002
             server.Open.Reset();
             DownloadTryAgainHandler retry = null;
             bool completed = false;
-            var download = Downloader(new DownloadAttri { BlockCheckTime = 0.2f, DownloadBlock = again => retry = again, DownCompleted = () => completed = true });
+            var download = Downloader(new DownloadAttri { BlockCheckTime = 0.5f, DownloadBlock = again => retry = again, DownCompleted = () => completed = true });
+            float start = UnityEngine.Time.realtimeSinceStartup;
             download.Execute(server.List("slow"));
             Files.RunUntil(() => retry != null);
+            Assert.True(UnityEngine.Time.realtimeSinceStartup - start >= 0.5f);
             Assert.True(download.FailedDoNothing);
             server.Open.Set();
             retry();
