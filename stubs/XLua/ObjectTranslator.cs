@@ -303,7 +303,7 @@ return H";
                 case LuaType.Number:
                     if (type == typeof(string))
                         return LuaAPI.lua_tostring(L, index);
-                    object n = l.IsInteger(index) ? l.ToInteger(index) : l.ToNumber(index);
+                    object n = l.IsInteger(index) ? (object)l.ToInteger(index) : l.ToNumber(index);
                     if (type.IsEnum)
                         return Enum.ToObject(type, Convert.ToInt64(n));
                     return type == typeof(object) ? n : Convert.ChangeType(n, type);
