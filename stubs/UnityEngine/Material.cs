@@ -10,6 +10,8 @@ namespace UnityEngine
         /// <summary>A blank material of that name, as the stand-in's assets give.</summary>
         internal Material(string name) => this.name = name;
 
+        public Material(Shader shader) => name = shader.name;
+
         public Material(Material source)
         {
             name = source.name;
@@ -26,6 +28,12 @@ namespace UnityEngine
         public Color GetColor(string name) => properties.TryGetValue(name, out var v) && v is Color c ? c : default;
 
         public void SetColor(string name, Color value) => properties[name] = value;
+
+        public float GetFloat(string name) => properties.TryGetValue(name, out var v) && v is float f ? f : 0;
+
+        public void SetFloat(string name, float value) => properties[name] = value;
+
+        public void SetVector(string name, Vector4 value) => properties[name] = value;
 
         internal override Object CloneObject() => new Material(this);
     }

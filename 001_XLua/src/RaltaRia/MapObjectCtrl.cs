@@ -42,6 +42,7 @@ namespace RaltaRia
             {
                 DicId2DynamicObj[obj.ID] = dynamicObj;
             }
+            MapCtrl.Instance.MapFogCtrl.RefreshObjFogState(obj);
         }
 
         public void Remove(MapObjectBase obj)

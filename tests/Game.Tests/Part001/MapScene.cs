@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using RaltaRia;
 using Sim;
@@ -12,6 +13,8 @@ namespace Game.Tests.Part001
         static readonly LuaEnv lua = new LuaEnv();
 
         public static LuaTable Table(string fields) => (LuaTable)lua.DoString("return {" + fields + "}")[0];
+
+        public static object Lua(string code) => lua.DoString(code)?.FirstOrDefault();
 
         /// <summary>MapCtrl built as Lua builds it, for a map of 40 x 30 tiles.</summary>
         public static MapCtrl Build()

@@ -283,12 +283,12 @@ namespace XLua.CSObjectWrap
             
             
             {
-                    int _roleId = LuaAPI.xlua_tointeger(L, 2);
+                    int _radius = LuaAPI.xlua_tointeger(L, 2);
                     // The position is read as a Vector3 from argument 3, either a pushed Vector3
                     // or a table xLua can convert.
                     UnityEngine.Vector3 _pos;translator.Get(L, 3, out _pos);
                     
-                    gen_to_be_invoked.OpenFogByRole( _roleId, _pos );
+                    gen_to_be_invoked.OpenFogByRole( _radius, _pos );
                     
                     
                     
