@@ -1,9 +1,6 @@
-using PathologicalGames;
 using UnityEngine;
 using System.Collections.Generic;
-using XPCore;
 using XPEngine;
-using DALLELIA.EventSys;
 using Sim;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using DALLELIA;
-using DALLELIA.Component;
 
 /// <summary>
 /// 动态刷模型，脚本要放在模型上，带MeshCollider

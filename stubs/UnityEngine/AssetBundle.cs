@@ -17,7 +17,7 @@ namespace UnityEngine
     {
         private readonly Dictionary<string, byte[]> entries = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
 
-        /// <summary>One object per entry and type, so that loading it again gives the same object, as in Unity.</summary>
+        /// <summary>One object per entry and type, so that loading it again gives the same object until it is destroyed, as in Unity.</summary>
         private readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
 
         private AssetBundle(Stream stream)
@@ -123,7 +123,7 @@ namespace UnityEngine
             var kind = KindOf(entry);
             if (type == typeof(Sprite) && kind == typeof(Texture2D)) kind = typeof(Sprite);
             if (!type.IsAssignableFrom(kind)) return null;
-            if (loaded.TryGetValue((entry, kind), out var asset)) return asset;
+            if (loaded.TryGetValue((entry, kind), out var asset) && asset != null) return asset;
             var name = Path.GetFileNameWithoutExtension(entry);
             var bytes = entries[entry];
             if (kind == typeof(TextAsset)) asset = new TextAsset(bytes);

@@ -11,7 +11,7 @@ namespace XLua
     public partial class ObjectTranslator
     {
         const BindingFlags Inst = BindingFlags.Public | BindingFlags.Instance;
-        const BindingFlags Stat = BindingFlags.Public | BindingFlags.Static;
+        const BindingFlags Stat = BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy;
 
         readonly Dictionary<(Type, string, bool), lua_CSFunction> members = new Dictionary<(Type, string, bool), lua_CSFunction>();
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using XPEngine;
-using UnityEngine.Rendering.Universal;
 using SimCommon;
 
 namespace Sim
@@ -212,7 +211,7 @@ namespace Sim
                     // If the bone is not found, detail.bone keeps its previous value.
                     if (!detail.boundingBone.Equals(string.Empty))
                     {
-                        var bone = SyntaxParser.FindBone(owner.transform, detail.boundingBone, false);
+                        var bone = SyntaxParser.FindBone(detail.owner.transform, detail.boundingBone, false);
                         if (bone != null)
                         {
                             detail.bone = bone.gameObject;

@@ -19,5 +19,13 @@ namespace XPEngine
             }
             return component;
         }
+
+        /// <summary>
+        /// The same as EnsureComponent, under the name EffectMgr calls.
+        /// </summary>
+        public static T GetOrAddComponent<T>(this GameObject go) where T : Component
+        {
+            return go.EnsureComponent<T>();
+        }
     }
 }
