@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using XPEngine;
-using XPCore;
-using DALLELIA.EventSys;
 using Sim;
 
 public enum EnemyState

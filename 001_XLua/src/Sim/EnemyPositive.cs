@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using XPEngine;
 using RaltaRia;
 using System;
-using XPMono;
 using DALLELIA;
 
 namespace Sim
@@ -94,7 +93,7 @@ namespace Sim
         void OnDisable()
         {
             BattleCameraCtrl.Instance.OnShootNoise -= ShootNoise;
-            stateController.SwitchState(EnemyState.nullstate);
+            stateController.SwitchState(EnemyState.none);
         }
         public void Move(Vector3 tarPos, float curSpeed, float range)
         {
@@ -133,7 +132,7 @@ namespace Sim
             // noise.
             if (stateController.curState == EnemyState.idle)
             {
-                stateController.SwitchState(Positive ? EnemyState.walk : EnemyState.run);
+                stateController.SwitchState(Positive ? EnemyState.attack : EnemyState.run);
             }
         }
 
@@ -145,6 +144,7 @@ namespace Sim
         }
 
         Coroutine recoverCoroutine;
+        EnemyState recoverTo;
         public void TakeDamage(int pDamage)
         {
             // A new hit restarts the 1.1 s stagger instead of letting an earlier one restore the
@@ -165,15 +165,17 @@ namespace Sim
             }
             animator.Play("shouji");
             moving = false;
-            // The current state is captured before it is switched to nullstate. Reversing these
-            // steps would restore nullstate after the stagger.
-            recoverCoroutine = StartCoroutine(recoverState(stateController.curState));
-            stateController.SwitchState(EnemyState.nullstate);
+            // The current state is captured before it is switched to none. A hit during the
+            // stagger finds none and keeps the state the first hit captured.
+            if (stateController.curState != EnemyState.none)
+                recoverTo = stateController.curState;
+            recoverCoroutine = StartCoroutine(recoverState(recoverTo));
+            stateController.SwitchState(EnemyState.none);
         }
         void Die()
         {
             BattleCameraCtrl.Instance.MonsterCallDie(id);
-            stateController.SwitchState(EnemyState.nullstate);
+            stateController.SwitchState(EnemyState.none);
             animator.Play("dead");
             moving = false;
             // Disables the collider so a dead enemy takes no further hits while the death
