@@ -10,14 +10,17 @@ using Xunit;
 
 namespace Game.Tests.Part002
 {
-    /// <summary>The engine's folders under a temp folder of this run; bundles are zips of texts.</summary>
+    /// <summary>The engine's folders under a temp folder of this test process, removed at its exit; bundles are zips of texts.</summary>
     static class Files
     {
-        static readonly string root = Path.Combine(Path.GetTempPath(), "Game.Tests.Part002");
+        static readonly string root = Path.Combine(Path.GetTempPath(), "Game.Tests.Part002." + Environment.ProcessId);
 
         static Files()
         {
-            if (Directory.Exists(root)) Directory.Delete(root, true);
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) =>
+            {
+                try { Directory.Delete(root, true); } catch (IOException) { }
+            };
         }
 
         public static void Setup()
