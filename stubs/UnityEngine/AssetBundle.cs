@@ -10,8 +10,8 @@ namespace UnityEngine
     /// <summary>
     /// An entry's extension gives its asset type: .prefab a GameObject, .png/.jpg a Texture2D (also
     /// loadable as a Sprite), .mat a Material, .spriteatlas a SpriteAtlas listing its sprites' names one a
-    /// line, anything else a TextAsset with the entry's bytes. Only text holds content; the rest are blank
-    /// placeholders named after the entry.
+    /// line, .wav an AudioClip of the length its header gives, anything else a TextAsset with the entry's
+    /// bytes. Only text holds content; the rest are blank placeholders named after the entry.
     /// </summary>
     public class AssetBundle : Object
     {
@@ -113,6 +113,7 @@ namespace UnityEngine
                 case ".png": case ".jpg": return typeof(Texture2D);
                 case ".mat": return typeof(Material);
                 case ".spriteatlas": return typeof(SpriteAtlas);
+                case ".wav": return typeof(AudioClip);
                 default: return typeof(TextAsset);
             }
         }
@@ -128,6 +129,7 @@ namespace UnityEngine
             var bytes = entries[entry];
             if (kind == typeof(TextAsset)) asset = new TextAsset(bytes);
             else if (kind == typeof(Material)) asset = new Material(name);
+            else if (kind == typeof(AudioClip)) asset = new AudioClip(bytes);
             else if (kind == typeof(SpriteAtlas)) asset = new SpriteAtlas(new TextAsset(bytes).text.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries));
             else if (kind == typeof(GameObject))
             {
