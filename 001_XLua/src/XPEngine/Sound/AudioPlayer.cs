@@ -4,7 +4,7 @@ using UnityEngine;
 namespace XPEngine.Sound
 {
     /// <summary> 音效播放器 </summary>
-    public class AudioPlayer
+    public class AudioPlayer : IAudioPlayer
     {
         /// <summary> 音量 </summary>
         private float mVolume = Utility.DEFAULT_VOLUME;
@@ -23,15 +23,15 @@ namespace XPEngine.Sound
         /// <summary> 播放2D音效 </summary>
         public void Play2DAudio(string path)
         {
-            XUpdater.XLoader.LoadResource(path, delegate (XLoader xLoader, XResource xResource)
+            if (LanreRa.LoaderLocate.BundleLoader.LoadPrefab(path) is GameObject prefab)
             {
-                GameObject gameObject = xResource.InstantiateObject(path);
+                GameObject gameObject = GameObject.Instantiate(prefab);
                 // Keeps the sound alive across scene loads; the timed Destroy below is what
                 // removes it.
                 GameObject.DontDestroyOnLoad(gameObject);
                 gameObject.name = gameObject.name.RemoveTailString();
                 gameObject.transform.localPosition = Vector3.zero;
-                AudioSource source = gameObject.GetComponentInChildrenSingleOnly<AudioSource>();
+                AudioSource source = gameObject.GetComponentInChildren<AudioSource>();
                 source.volume = mVolume;
 
                 // With spatialBlend 0 the sound is fully 2D, so the rolloff and distance values
@@ -47,21 +47,22 @@ namespace XPEngine.Sound
                 // The object is removed once the clip length has passed; a 1.5 s clip goes 1.5 s
                 // after Play.
                 GameObject.Destroy(gameObject, source.clip.length);
-            }, delegate (XLoader xLoader, string error)
+            }
+            else
             {
-                Debug.LogError("音效播放失败：" + error);
-            }, XLoadLevel.Immediately);
+                Debug.LogError("音效播放失败：" + path);
+            }
         }
         /// <summary> 播放3D音效 </summary>
         public void Play3DAudio(string path, Vector3 position)
         {
-            XUpdater.XLoader.LoadResource(path, delegate (XLoader xLoader, XResource xResource)
+            if (LanreRa.LoaderLocate.BundleLoader.LoadPrefab(path) is GameObject prefab)
             {
-                GameObject gameObject = xResource.InstantiateObject(path);
+                GameObject gameObject = GameObject.Instantiate(prefab);
                 GameObject.DontDestroyOnLoad(gameObject);
                 gameObject.name = gameObject.name.RemoveTailString();
                 gameObject.transform.position = position;
-                AudioSource source = gameObject.GetComponentInChildrenSingleOnly<AudioSource>();
+                AudioSource source = gameObject.GetComponentInChildren<AudioSource>();
                 source.volume = mVolume;
 
                 source.rolloffMode = AudioRolloffMode.Linear;
@@ -75,23 +76,24 @@ namespace XPEngine.Sound
 
                 source.Play();
                 GameObject.Destroy(gameObject, source.clip.length);
-            }, delegate (XLoader xLoader, string error)
+            }
+            else
             {
-                Debug.LogError("音效播放失败：" + error);
-            }, XLoadLevel.Immediately);
+                Debug.LogError("音效播放失败：" + path);
+            }
         }
         /// <summary> 播放长音效 </summary>
         public void PlayLongAudio(string path, int identity, bool loop = false)
         {
-            XUpdater.XLoader.LoadResource(path, delegate (XLoader xLoader, XResource xResource)
+            if (LanreRa.LoaderLocate.BundleLoader.LoadPrefab(path) is GameObject prefab)
             {
-                GameObject gameObject = xResource.InstantiateObject(path);
+                GameObject gameObject = GameObject.Instantiate(prefab);
                 // Long sounds are never destroyed here; the source stays in mLongAudios after it
                 // stops.
                 GameObject.DontDestroyOnLoad(gameObject);
                 gameObject.name = gameObject.name.RemoveTailString();
                 gameObject.transform.localPosition = Vector3.zero;
-                AudioSource source = gameObject.GetComponentInChildrenSingleOnly<AudioSource>();
+                AudioSource source = gameObject.GetComponentInChildren<AudioSource>();
                 source.volume = mVolume;
                 source.rolloffMode = AudioRolloffMode.Linear;
                 source.playOnAwake = false;
@@ -105,19 +107,20 @@ namespace XPEngine.Sound
                 // Stored only after loading succeeds, so after a load failure the Stop and volume
                 // calls find nothing. A later call with the same identity replaces this entry.
                 mLongAudios[identity] = source;
-            }, delegate (XLoader xLoader, string error)
+            }
+            else
             {
-                Debug.LogError("音效播放失败：" + error);
-            }, XLoadLevel.Immediately);
+                Debug.LogError("音效播放失败：" + path);
+            }
         }
         /// <summary> 停止所有长音乐 </summary>
         public void StopAllLongAudio()
         {
             // Stops every source but keeps the entries, so each can still be found by identity.
-            mLongAudios.TraversalValue(delegate (AudioSource source)
+            foreach (AudioSource source in mLongAudios.Values)
             {
                 source.Stop();
-            });
+            }
         }
         /// <summary> 停止长音效 </summary>
         public void StopLongAudio(int identity)
