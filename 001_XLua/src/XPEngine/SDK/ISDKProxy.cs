@@ -1,3 +1,5 @@
+using System;
+
 namespace XPEngine.SDK
 {
     /// <summary> SDK代理类接口，包装SDK代码实现 </summary>
@@ -9,6 +11,8 @@ namespace XPEngine.SDK
         void ClearHandler();
         /// <summary> 参数设置 </summary>
         void Set(string key, string value);
+        /// <summary> 回调设置 </summary>
+        void Set(string key, Action<string> callBack);
         /// <summary> 参数获取 </summary>
         string Get(string key, string defaultValue);
         /// <summary> 参数获取 </summary>
