@@ -3,6 +3,7 @@ using QuasaRo;
 using UnityEngine;
 using XPEngine;
 using XPEngine.Lua;
+using XPEngine.Sound;
 
 namespace Game.Startup
 {
@@ -23,6 +24,8 @@ namespace Game.Startup
 
             DependencyResolver.Bind<ILuaEnv, XluaEnv>();
             DependencyResolver.Bind<IDownload, Download>();
+            DependencyResolver.Bind<IAudioPlayer, AudioPlayer>();
+            DependencyResolver.Bind<IMusicPlayer, MusicPlayer>();
 
             LoaderLocate.SetBundleLoaderModule(LauncherModule);
 
