@@ -41,6 +41,16 @@ namespace Game.Tests.Part001
             go.SetActive(true);
         }
 
+        /// <summary>A map object with Lua params { id = id } and a unit box on the layer, y above it.</summary>
+        public static T Place<T>(string name, int id, int layer, float y) where T : MapObjectBase
+        {
+            var obj = new GameObject(name).AddComponent<T>();
+            obj.ID = id;
+            obj.LuaParams = Table("id = " + id);
+            Box("mesh", layer, new Vector3(0, y, 0), Vector3.one, obj.transform);
+            return obj;
+        }
+
         /// <summary>A box collider on the layer, its centre at the position (under the parent when one is given).</summary>
         public static GameObject Box(string name, int layer, Vector3 position, Vector3 size, Transform parent = null)
         {

@@ -53,15 +53,6 @@ namespace Game.Tests.Part001
             Assert.False(ground.CheckAreaLegal(new Vector2Int(38, 0), Vector2Int.zero, new Vector2Int(2, 0)));
         }
 
-        static T Place<T>(string name, int id, int layer, float y) where T : MapObjectBase
-        {
-            var obj = new GameObject(name).AddComponent<T>();
-            obj.ID = id;
-            obj.LuaParams = MapScene.Table("id = " + id);
-            MapScene.Box("mesh", layer, new Vector3(0, y, 0), Vector3.one, obj.transform);
-            return obj;
-        }
-
         static void Touch(float x, float y) => Input.touches = new[] { new Touch { position = new Vector2(x, y) } };
 
         [Fact]
@@ -69,8 +60,8 @@ namespace Game.Tests.Part001
         {
             var map = MapScene.Build();
             MapScene.Camera();
-            var house = Place<MapStaticObject>("House", 1, MapDefine.Building_Layer_Index, 1.5f);
-            var tree = Place<MapStaticObject>("Tree", 2, MapDefine.Collection_Layer_Index, 0.5f);
+            var house = MapScene.Place<MapStaticObject>("House", 1, MapDefine.Building_Layer_Index, 1.5f);
+            var tree = MapScene.Place<MapStaticObject>("Tree", 2, MapDefine.Collection_Layer_Index, 0.5f);
             MapScene.Box("Floor", MapDefine.Ground_Layer_Index, new Vector3(0, -0.5f, 0), new Vector3(100, 1, 100));
             Engine.Tick(0.02f);
             Assert.Same(house, map.MapObjCtrl.DicId2StaticObj[1]);
