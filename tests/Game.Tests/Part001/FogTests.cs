@@ -65,5 +65,16 @@ namespace Game.Tests.Part001
             fog.SetFogVisible(false);
             Assert.False(fog.MapFog.gameObject.activeSelf);
         }
+
+        [Fact]
+        public void FogObstaclesFillTheFogMarginRoundTheMapUpToItsAltitude()
+        {
+            var obstacles = MapScene.Build().MapFogObsCtrl.transform; // a margin of 2 tiles on the left only, altitude 2
+            Assert.Equal(1, obstacles.childCount);
+            Assert.True(Physics.Raycast(new Vector3(-0.5f, 10, 14.9f), Vector3.down, out var hit, 20, Map_Obstacles_Layer_Mask));
+            Assert.Equal(2, hit.point.y, 3);
+            Assert.False(Physics.Raycast(new Vector3(0.1f, 10, 7), Vector3.down, out hit, 20, Map_Obstacles_Layer_Mask));
+            Assert.False(Physics.Raycast(new Vector3(-0.5f, 10, 15.1f), Vector3.down, out hit, 20, Map_Obstacles_Layer_Mask));
+        }
     }
 }
