@@ -113,18 +113,21 @@ namespace RaltaRia
         }
 
         /// <summary>
-        /// 打开半径(格子数)以内的迷雾, round the tile under the world position
+        /// 打开半径(格子数)以内的迷雾: the cells whose centres lie that near the world position
         /// </summary>
         public void OpenFogByRadius(int _radius, Vector3 _pos)
         {
             Vector2Int center = new Vector2Int();
             WorldPos2FogPos(_pos.x, _pos.z, ref center);
-            for (int x = -_radius; x <= _radius; x++)
+            float worldRadius = _radius * MapDefine.TILE_SIZE;
+            for (int x = center.x - _radius; x <= center.x + _radius; x++)
             {
-                for (int y = -_radius; y <= _radius; y++)
+                for (int y = center.y - _radius; y <= center.y + _radius; y++)
                 {
-                    if (x * x + y * y <= _radius * _radius)
-                        OpenFogCell(center.x + x, center.y + y);
+                    float dx = (x - tile2FogOffset.x) * MapDefine.TILE_SIZE + MapDefine.TILE_HALF_SIZE - _pos.x;
+                    float dz = (y - tile2FogOffset.y) * MapDefine.TILE_SIZE + MapDefine.TILE_HALF_SIZE - _pos.z;
+                    if (dx * dx + dz * dz <= worldRadius * worldRadius)
+                        OpenFogCell(x, y);
                 }
             }
             RefreshFogState();

@@ -30,7 +30,7 @@ namespace Game.Tests.Part001
             Assert.True(fog.TilePos2FogPos(-2, 0, ref pos) && pos == Vector2Int.zero);
 
             fog.OpenFogByRadius(2, new Vector3(5.1f, 0, 5.1f));
-            Assert.Equal((ETileFogState.Open, ETileFogState.Edge, ETileFogState.Close), (Tile(map, 10, 10), Tile(map, 12, 10), Tile(map, 13, 10)));
+            Assert.Equal((ETileFogState.Open, ETileFogState.Edge, ETileFogState.Close), (Tile(map, 10, 10), Tile(map, 11, 10), Tile(map, 12, 10)));
             Assert.False(fog.CheckIsWorldPosFogRrange(5.3f, 5.3f));
             Assert.True(fog.CheckIsWorldPosFogRrange(6.8f, 5.3f));
             Assert.True(house.IsOutFog() && fog.CheckObjRangeFromFog("Static", 1));
