@@ -12,6 +12,7 @@ namespace UnityEngine
         public float farClipPlane = 1000f;
         public int cullingMask = -1;
         public float depth;
+        public RenderTexture targetTexture;
 
         /// <summary>The first enabled camera on an active object tagged "MainCamera".</summary>
         public static Camera main

@@ -1,4 +1,4 @@
-using GameDefine;
+using static Sim.GameDefine;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

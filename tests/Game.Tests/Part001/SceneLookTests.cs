@@ -1,0 +1,196 @@
+using System.Collections.Generic;
+using System.Reflection;
+using RaltaRia;
+using Sim;
+using UnityEngine;
+using UnityEngine.Rendering;
+using UnityEngine.Rendering.Universal;
+using Xunit;
+
+namespace Game.Tests.Part001
+{
+    public class SceneLookTests
+    {
+        static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 1e-3f, actual.ToString());
+
+        /// <summary>Sets a serialized field as the scene would.</summary>
+        static void Field(object target, string name, object value) =>
+            target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+
+        static void Init(SunLight sun, string fields) => sun.InitStageParams(MapScene.Table(
+            "curColor = {r=1,g=1,b=1,a=1}, curRotation = {x=150,y=0,z=0}, curIntensity = 1, nextColor = {r=1,g=0,b=0,a=1}, nextRotation = {x=90,y=0,z=0}, nextIntensity = 3, isNight = 0, " + fields));
+
+        [Fact]
+        public void TheSunBlendsBetweenStagesOrGoesOffThenOn()
+        {
+            Engine.Reset();
+            var light = new GameObject(GameDefine.DirectionalLightName).AddComponent<Light>();
+            var sun = light.gameObject.AddComponent<SunLight>();
+            Init(sun, "lastTime = 10, switchTime = 4");
+            sun.RefreshLightByTime(5);
+            Assert.Equal((Color.white, 1f), (light.color, light.intensity));
+            sun.RefreshLightByTime(12);
+            Assert.Equal((new Color(1, 0.5f, 0.5f, 1), 2f), (light.color, light.intensity));
+            Near(Quaternion.Euler(120, 0, 0) * Vector3.forward, light.transform.forward);
+
+            // Lights off over 1 s, turning to the horizon nearer 150 (180); then on at the next stage's values.
+            Init(sun, "lastTime = 10, switchTime = 4, lightOffTime = 1");
+            sun.RefreshLightByTime(10.5f);
+            Assert.Equal((Color.white, 0.5f), (light.color, light.intensity));
+            Near(Quaternion.Euler(165, 0, 0) * Vector3.forward, light.transform.forward);
+            sun.RefreshLightByTime(12.5f);
+            Assert.Equal((new Color(1, 0, 0, 1), 1.5f), (light.color, light.intensity));
+            Near(Quaternion.Euler(90, 0, 0) * Vector3.forward, light.transform.forward);
+
+            // A switch begun past its end ends on the next frame; one begun at its start refreshes from there.
+            int ended = 0;
+            Init(sun, "initTime = 20, lastTime = 10, switchTime = 4");
+            sun.BeginSwitch(() => ended++);
+            Engine.Tick(0.02f);
+            Assert.Equal(1, ended);
+            Init(sun, "curIntensity = 2, initTime = 10, lastTime = 10, switchTime = 1000");
+            sun.BeginSwitch(() => ended++);
+            Engine.Tick(0.02f);
+            Assert.Equal(2f, light.intensity, 1);
+            Assert.Equal(1, ended);
+        }
+
+        [Fact]
+        public void BloomIsSetAtOnceOrTweened()
+        {
+            Engine.Reset();
+            var bloom = new Bloom();
+            var go = new GameObject("Global Volume");
+            go.AddComponent<Volume>().profile = new VolumeProfile { components = { bloom } };
+            var ctrl = go.AddComponent<BloomCtrl>();
+            Assert.Same(ctrl, BloomCtrl.Instance);
+            ctrl.SetIntensity(2);
+            ctrl.SetThreshold(0.5f);
+            Assert.Equal((2f, 0.5f), (bloom.intensity.value, bloom.threshold.value));
+
+            // From the current intensity and from threshold 1, over 1 s with DOTween's default OutQuad.
+            ctrl.SetIntensityFade(0, 4, 1);
+            ctrl.SetThresholdFade(1, 0, 1);
+            Engine.Tick(0.5f);
+            Assert.Equal(3.5f, bloom.intensity.value, 4);
+            Assert.Equal(0.25f, bloom.threshold.value, 4);
+            ctrl.SetIntensity(1);
+            Engine.Tick(0.5f);
+            Assert.Equal((1f, 0f), (bloom.intensity.value, bloom.threshold.value));
+        }
+
+        [Fact]
+        public void PointLightsAreShownAndHiddenTogether()
+        {
+            Engine.Reset();
+            var house = new GameObject("House");
+            new GameObject("Light").AddComponent<Light>().transform.SetParent(house.transform);
+            house.AddComponent<BuildingSpotLight>();
+            var role = new GameObject("Role");
+            role.AddComponent<RoleSpotLight>();
+            var gone = new GameObject("Gone");
+            gone.AddComponent<RoleSpotLight>();
+            Object.DestroyImmediate(gone);
+
+            DotLightMgr.Instance.HideAll();
+            Assert.Equal((false, false), (house.activeSelf, role.activeSelf));
+            DotLightMgr.Instance.ShowAll();
+            Assert.Equal((true, true), (house.activeSelf, role.activeSelf));
+        }
+
+        static List<Vector2> Square(float half) => new List<Vector2> { new(-half, -half), new(half, -half), new(half, half), new(-half, half) };
+
+        static void Pinch(float distance)
+        {
+            Input.touches = new[] { new Touch { position = Vector2.zero }, new Touch { position = new Vector2(distance, 0) } };
+            Engine.Tick(0.02f);
+        }
+
+        [Fact]
+        public void TheMapCameraPansWithinItsZoomBoundsAndPinchZooms()
+        {
+            var map = MapScene.Build();
+            MapScene.Camera();
+            var mapCamera = MapCamera.Instance;
+            var camera = mapCamera.MainCamera.transform;
+            // Zoomed out (30) the camera keeps within 5 of the centre, zoomed in (10) within 25.
+            mapCamera.CameraInit(Square(5), Square(25), new Vector3(0, 10, 0), new Vector3(90, 0, 0), new Vector2(10, 30), 0.2f, 0.1f, 20, 0.01f, 4, new Vector2(0.3f, 100));
+            Assert.Equal((20f, 0.3f, 100f), (mapCamera.MainCamera.orthographicSize, mapCamera.MainCamera.nearClipPlane, mapCamera.MainCamera.farClipPlane));
+
+            // At zoom 20 the drag speed is 0.15 and the bound 15; a drag moves the map with the finger.
+            mapCamera.DragCamera(new Vector2(-40, 0));
+            Near(new Vector3(6, 10, 0), camera.position);
+            mapCamera.DragCamera(new Vector2(-200, -50));
+            Near(new Vector3(15, 10, 15), camera.position);
+
+            Pinch(100);
+            Pinch(300);
+            Assert.Equal(18f, mapCamera.GetCameraDepth(), 4);
+            Pinch(5000);
+            Assert.Equal(10f, mapCamera.MainCamera.orthographicSize);
+            Near(new Vector3(15, 10, 15), camera.position);
+            Pinch(300);
+            Assert.Equal(30f, mapCamera.GetCameraDepth());
+            Near(new Vector3(5, 10, 5), camera.position);
+            Input.touches = new Touch[0];
+
+            mapCamera.SetCameraDepth(12);
+            Assert.Equal((12f, 12f), (mapCamera.GetCameraDepth(), mapCamera.MainCamera.orthographicSize));
+            mapCamera.SetCameraPos(new Vector3(1, 10, 1));
+            Near(new Vector3(1, 10, 1), camera.position);
+            // Three quarters of the way from the screen's centre on the ground to the point.
+            Near(new Vector3(7, 10, 1), mapCamera.GetTarPosByWorldPos(new Vector3(9, 0, 1)));
+
+            mapCamera.DelCullingMask("Building", "Role", "Building");
+            Assert.Equal(~(MapDefine.Building_Layer_Mask | 1 << LayerMask.NameToLayer("Role")), mapCamera.MainCamera.cullingMask);
+            mapCamera.AddCullingMask("Role", "Building");
+            Assert.Equal(-1, mapCamera.MainCamera.cullingMask);
+        }
+
+        static void Frames(int count)
+        {
+            for (int i = 0; i < count; i++) Engine.Tick(0.02f);
+        }
+
+        static T MapObject<T>(int id, Vector3 position) where T : MapObjectBase
+        {
+            var obj = new GameObject("Object" + id).AddComponent<T>();
+            obj.ID = id;
+            obj.transform.position = position;
+            obj.MainMeshCollider = obj.gameObject.AddComponent<BoxCollider>();
+            obj.MainRender = obj.gameObject.AddComponent<MeshRenderer>();
+            return obj;
+        }
+
+        [Fact]
+        public void ObjectsOutsideTheCameraViewAreNotRendered()
+        {
+            MapScene.Build();
+            MapScene.Camera();
+            var camera = MapCamera.Instance.MainCamera;
+            var go = new GameObject("CameraVFC");
+            go.SetActive(false);
+            var vfc = go.AddComponent<CameraVFC>();
+            Field(vfc, "viewCamera", camera);
+            Field(vfc, "enableVFC", true);
+            go.SetActive(true);
+            vfc.Init();
+            var near = MapObject<MapStaticObject>(1, Vector3.zero).MainRender;
+            var far = MapObject<MapDynamicObject>(2, new Vector3(30, 0, 0)).MainRender;
+            Engine.Tick(0.02f);
+            Assert.Equal((true, true), (near.enabled, far.enabled));
+
+            // Checked every sixth frame: seen from x = 20 the view spans x 2.2 to 37.8 (10 units half height at 16:9).
+            camera.transform.position = new Vector3(20, 10, 0);
+            Frames(5);
+            Assert.True(near.enabled);
+            Frames(1);
+            Assert.Equal((false, true), (near.enabled, far.enabled));
+
+            // Zoomed out to 25, both are in view again.
+            camera.orthographicSize = 25;
+            Frames(6);
+            Assert.Equal((true, true), (near.enabled, far.enabled));
+        }
+    }
+}
