@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Animator: holds its current state and runs the state behaviours on a change; no animation plays.
+// Stand-in for UnityEngine.Animator: holds its current state, how far it has run on the frames' time, and its triggers; runs the state behaviours on a change; nothing is drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -11,9 +11,51 @@ namespace UnityEngine
         /// <summary>Not Unity's: the state the base layer is in.</summary>
         public string currentState { get; private set; }
 
-        /// <summary>Leaves the current state (OnStateExit) and enters the named one (OnStateEnter), on layer 0.</summary>
+        /// <summary>The controller asset; a state plays the clip of its own name.</summary>
+        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+
+        private readonly HashSet<string> triggers = new HashSet<string>();
+        private float speedValue = 1f;
+        /// <summary>Seconds into the current state at the time <see cref="since"/>.</summary>
+        private float stateTime, since;
+
+        public float speed
+        {
+            get => speedValue;
+            set { stateTime = StateTime(); since = Time.time; speedValue = value; }
+        }
+
+        private float StateTime() => stateTime + (Time.time - since) * speedValue;
+
+        /// <summary>A trigger reads as true once set (no transition consumes it here).</summary>
+        public void SetTrigger(string name) => triggers.Add(name);
+
+        public bool GetBool(string name) => triggers.Contains(name);
+
+        /// <summary>The current state's clip, its length and how many lengths have run (a state without a clip is done).</summary>
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            AnimationClip clip = null;
+            foreach (var c in runtimeAnimatorController?.animationClips ?? new AnimationClip[0])
+            {
+                if (c.name == currentState) clip = c;
+            }
+            float length = clip != null ? clip.length : 0f;
+            return new AnimatorStateInfo(currentState, length, clip != null && clip.isLooping, length > 0 ? StateTime() / length : 1f);
+        }
+
+        /// <summary>Enters the state (as Play(stateName)) at the normalized time.</summary>
+        public void Play(string stateName, int layer, float normalizedTime)
+        {
+            Play(stateName);
+            stateTime = normalizedTime * GetCurrentAnimatorStateInfo(0).length;
+        }
+
+        /// <summary>Leaves the current state (OnStateExit) and enters the named one (OnStateEnter) from its start, on layer 0.</summary>
         public void Play(string stateName)
         {
+            stateTime = 0f;
+            since = Time.time;
             if (currentState != null && stateBehaviours.TryGetValue(currentState, out var leaving))
             {
                 foreach (var b in leaving) b.OnStateExit(this, new AnimatorStateInfo(), 0);
@@ -26,8 +68,24 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Stand-in for UnityEngine.AnimatorStateInfo, which the code only passes on.</summary>
-    public struct AnimatorStateInfo { }
+    /// <summary>Stand-in for UnityEngine.AnimatorStateInfo: the state, its clip's length and loop flag, and the lengths run.</summary>
+    public struct AnimatorStateInfo
+    {
+        private readonly string stateName;
+        public readonly float length;
+        public readonly bool loop;
+        public readonly float normalizedTime;
+
+        internal AnimatorStateInfo(string stateName, float length, bool loop, float normalizedTime)
+        {
+            this.stateName = stateName;
+            this.length = length;
+            this.loop = loop;
+            this.normalizedTime = normalizedTime;
+        }
+
+        public bool IsName(string name) => name == stateName;
+    }
 
     /// <summary>Stand-in for UnityEngine.StateMachineBehaviour: a script on an Animator state.</summary>
     public abstract class StateMachineBehaviour : Object

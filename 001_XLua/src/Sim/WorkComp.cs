@@ -1,5 +1,3 @@
-using Gameplay;
-
 using System;
 using UnityEngine;
 
