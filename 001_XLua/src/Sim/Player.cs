@@ -1,6 +1,5 @@
 using UnityEngine;
 using RaltaRia;
-using static RaltaRia.MapObjectListenComp;
 
 namespace Sim
 {
@@ -23,6 +22,8 @@ namespace Sim
         protected override void AddComponents()
         {
             base.AddComponents();
+            openFogComp = new OpenFogComp();
+            openFogComp.Init(this);
             if (roleType == 0) {
                 RoleMatCtrl = new RoleMatCtrl();
                 RoleMatCtrl.Init(this);

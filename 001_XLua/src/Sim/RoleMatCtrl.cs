@@ -66,8 +66,10 @@ namespace Sim
                 if (sharedMat.HasProperty("_BaseMap"))
                 {
                     Texture tex = sharedMat.GetTexture("_BaseMap");
-                    newMat.SetTexture("_BaseMap", tex);
+                    // render.material is this renderer's own copy of newMat, so each renderer keeps
+                    // its own texture and the loaded asset is left as it is.
                     render.material = newMat;
+                    render.material.SetTexture("_BaseMap", tex);
                 }
                 else
                 {

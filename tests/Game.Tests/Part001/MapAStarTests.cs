@@ -15,13 +15,7 @@ namespace Game.Tests.Part001
         MapAStar Scene()
         {
             MapScene.Build();
-            var astar = new GameObject("A*").AddComponent<AstarPath>();
-            astar.width = 40;
-            astar.depth = 30;
-            astar.nodeSize = 0.5f;
-            astar.center = new Vector3(10, 0, 7.5f);
-            astar.obstacleMask = MapDefine.Obstacles_Layer_Mask;
-            astar.maxNearestNodeDistance = 1;
+            MapScene.Graph();
             MapScene.Box("WallSouth", MapDefine.Obstacles_Layer_Index, new Vector3(5.25f, 1, 3.5f), new Vector3(0.5f, 2, 7));
             MapScene.Box("WallNorth", MapDefine.Obstacles_Layer_Index, new Vector3(5.25f, 1, 11.5f), new Vector3(0.5f, 2, 7));
             door = MapScene.Box("Door", MapDefine.Obstacles_Layer_Index, new Vector3(5.25f, 1, 7.5f), new Vector3(0.5f, 2, 1)).AddComponent<DynamicObstacle>();

@@ -26,6 +26,18 @@ namespace Game.Tests.Part001
             return MapCtrl.Instance;
         }
 
+        /// <summary>The scene's grid graph over the map's tiles (nearest nodes within 1 unit), blocked on the obstacle layer; not yet scanned.</summary>
+        public static void Graph()
+        {
+            var astar = new GameObject("A*").AddComponent<AstarPath>();
+            astar.width = 40;
+            astar.depth = 30;
+            astar.nodeSize = 0.5f;
+            astar.center = new Vector3(10, 0, 7.5f);
+            astar.obstacleMask = MapDefine.Obstacles_Layer_Mask;
+            astar.maxNearestNodeDistance = 1;
+        }
+
         /// <summary>The map camera 10 above the origin looking down, orthographic, 10 units half height.</summary>
         public static void Camera()
         {
