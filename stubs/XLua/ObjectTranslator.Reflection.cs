@@ -94,12 +94,21 @@ namespace XLua
             foreach (var m in methods)
             {
                 ParameterInfo[] ps = m.GetParameters();
-                if (count > ps.Length || count < ps.Count(p => !p.IsOptional)
-                    || Enumerable.Range(0, count).Any(i => !Assignable(L, first + i, ps[i].ParameterType)))
+                // A params array takes the arguments left after the fixed ones.
+                Type rest = ps.Length > 0 && ps[^1].IsDefined(typeof(ParamArrayAttribute)) ? ps[^1].ParameterType.GetElementType() : null;
+                int fixedCount = rest == null ? ps.Length : ps.Length - 1;
+                if ((rest == null && count > ps.Length) || count < ps.Take(fixedCount).Count(p => !p.IsOptional)
+                    || Enumerable.Range(0, count).Any(i => !Assignable(L, first + i, i < fixedCount ? ps[i].ParameterType : rest)))
                     continue;
                 var args = new object[ps.Length];
-                for (int i = 0; i < ps.Length; i++)
+                for (int i = 0; i < fixedCount; i++)
                     args[i] = i < count ? GetObject(L, first + i, ps[i].ParameterType) : ps[i].DefaultValue;
+                if (rest != null)
+                {
+                    var values = Array.CreateInstance(rest, Math.Max(0, count - fixedCount));
+                    for (int i = 0; i < values.Length; i++) values.SetValue(GetObject(L, first + fixedCount + i, rest), i);
+                    args[fixedCount] = values;
+                }
                 object result = m is ConstructorInfo c ? c.Invoke(args) : m.Invoke(target, args);
                 return m is MethodInfo mi && mi.ReturnType == typeof(void) ? 0 : Pushed(L, result);
             }

@@ -5,6 +5,7 @@ using Sim;
 using UnityEngine;
 using UnityEngine.Rendering;
 using UnityEngine.Rendering.Universal;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests.Part001
@@ -53,6 +54,43 @@ namespace Game.Tests.Part001
             Engine.Tick(0.02f);
             Assert.Equal(2f, light.intensity, 1);
             Assert.Equal(1, ended);
+        }
+
+        [Fact]
+        public void AmbientLightAndTheMapsFogColoursFollowTheDay()
+        {
+            var map = MapScene.Build();
+            var sky = new GameObject("Sky");
+            var ambient = sky.AddComponent<AmbientLight>();
+            var dayNight = sky.AddComponent<DayNightFog>();
+            var atmosphere = sky.AddComponent<AtmosphereFog>();
+            var fog = map.MapFogCtrl.MapFog.FogMat;
+            Color day = new Color(1, 1, 1, 1), night = new Color(0, 0, 0.5f, 1);
+            int ended = 0;
+            ambient.InitStageParams(day, night, 2);
+            dayNight.InitStageParams(day, night, 2);
+            ambient.BeginSwitch(0.5f, () => ended++);
+            dayNight.BeginSwitch(0.5f, () => ended++);
+            Engine.Tick(0.5f);
+            Assert.Equal(new Color(0.5f, 0.5f, 0.75f, 1), RenderSettings.ambientLight);
+            Assert.Equal(new Color(0.5f, 0.5f, 0.75f, 1), fog.GetColor("_FogColor"));
+            Engine.Tick(1);
+            Engine.Tick(0.02f);
+            Assert.Equal((night, night, 2), (RenderSettings.ambientLight, fog.GetColor("_FogColor"), ended));
+
+            // The sub-fog fades in over 10 s, holds 0.8, and fades out over the last 10 s of 100.
+            atmosphere.InitStageParam(10, 100, 0.8f);
+            foreach (var (begin, intensity) in new[] { (2.5f, 0.2f), (50f, 0.8f), (92.5f, 0.6f), (101f, 0f) })
+            {
+                atmosphere.BeginFade(begin);
+                Engine.Tick(0.02f);
+                Assert.Equal(intensity, fog.GetFloat("_SubFogIntensity"), 2);
+            }
+            Assert.False(atmosphere.enabled);
+            atmosphere.SetDefaultIntensity();
+            Assert.Equal(0.8f, fog.GetFloat("_SubFogIntensity"));
+            atmosphere.CloseFog();
+            Assert.Equal(0f, fog.GetFloat("_SubFogIntensity"));
         }
 
         [Fact]
@@ -191,6 +229,60 @@ namespace Game.Tests.Part001
             camera.orthographicSize = 25;
             Frames(6);
             Assert.Equal((true, true), (near.enabled, far.enabled));
+        }
+
+        [Fact]
+        public void TheDeviceTierSetsThePipelineAndTheSceneResolution()
+        {
+            var platform = Application.platform;
+            RenderPipelineAsset low = new RenderPipelineAsset(), med = new RenderPipelineAsset(), high = new RenderPipelineAsset();
+
+            // Android, 8 cores at 2000 MHz, 4000 MB, 1024 MB of graphics memory: low-mid, the scene at half size.
+            var cameras = Strategy(RuntimePlatform.Android, 8, 2000, 4000, 1024, low, med, high);
+            var main = cameras.main.GetUniversalAdditionalCameraData();
+            var image = GameObject.Find("UIRoot/CanvasRT/sceneRT").GetComponent<RawImage>();
+            var texture = cameras.main.targetTexture;
+            Assert.Equal((low, false, 0.5f), (GraphicsSettings.renderPipelineAsset, main.renderPostProcessing, PerformStrategy.RT_SCALE));
+            Assert.Equal((960, 540), (texture.width, texture.height));
+            Assert.Equal((texture, false, new Vector2(960, 540)), (image.texture, image.raycastTarget, image.rectTransform.sizeDelta));
+            Assert.Equal(new Vector2(960, 540), GameObject.Find("UIRoot/CanvasRT").GetComponent<CanvasScaler>().referenceResolution);
+            Assert.Equal(CameraRenderType.Base, cameras.ui.GetUniversalAdditionalCameraData().renderType);
+            Assert.Empty(main.cameraStack);
+
+            // iOS with 2000 MB: mid, post-processing kept, the scene at 0.8; elsewhere high, at full size.
+            cameras = Strategy(RuntimePlatform.IPhonePlayer, 2, 0, 2000, 0, low, med, high);
+            Assert.Equal((med, true, 0.8f), (GraphicsSettings.renderPipelineAsset, cameras.main.GetUniversalAdditionalCameraData().renderPostProcessing, PerformStrategy.RT_SCALE));
+            Assert.Equal(1536, cameras.main.targetTexture.width);
+            cameras = Strategy(platform, 8, 3000, 16000, 4096, low, med, high);
+            Assert.Equal((high, 1f, null), (GraphicsSettings.renderPipelineAsset, PerformStrategy.RT_SCALE, cameras.main.targetTexture));
+        }
+
+        /// <summary>The start scene on a device: the scene camera stacking the UI camera, the scene image under UIRoot, and the strategy waking.</summary>
+        static (Camera main, Camera ui) Strategy(RuntimePlatform platform, int cores, int mhz, int mb, int graphicsMb, params RenderPipelineAsset[] assets)
+        {
+            Engine.Reset();
+            Application.platform = platform;
+            (SystemInfo.processorCount, SystemInfo.processorFrequency, SystemInfo.systemMemorySize, SystemInfo.graphicsMemorySize) = (cores, mhz, mb, graphicsMb);
+            var cameras = (main: new GameObject("Main Camera").AddComponent<Camera>(), ui: new GameObject("UICamera").AddComponent<Camera>());
+            var stack = cameras.main.gameObject.AddComponent<UniversalAdditionalCameraData>();
+            (stack.renderPostProcessing, stack.cameraStack) = (true, new List<Camera> { cameras.ui });
+            cameras.ui.gameObject.AddComponent<UniversalAdditionalCameraData>().renderType = CameraRenderType.Overlay;
+            var canvas = new GameObject("CanvasRT");
+            canvas.transform.SetParent(new GameObject("UIRoot").transform);
+            canvas.AddComponent<CanvasScaler>();
+            var image = new GameObject("sceneRT").AddComponent<RawImage>();
+            image.transform.SetParent(canvas.transform);
+
+            var go = new GameObject("PerformStrategy");
+            go.SetActive(false);
+            var strategy = go.AddComponent<PerformStrategy>();
+            Field(strategy, "mainCamera", cameras.main);
+            Field(strategy, "uiCamera", cameras.ui);
+            Field(strategy, "renderPipelineAsset_low", assets[0]);
+            Field(strategy, "renderPipelineAsset_med", assets[1]);
+            Field(strategy, "renderPipelineAsset_high", assets[2]);
+            go.SetActive(true);
+            return cameras;
         }
     }
 }
