@@ -66,6 +66,18 @@ namespace XLua.LuaDLL
             return (int)l.PCall(2, 1, 0);
         }
 
+        /// <summary>With key and value on top: t[key] = value (metamethods run under pcall), both popped; 0 on success.</summary>
+        public static int xlua_psettable(IntPtr L, int idx)
+        {
+            var l = S(L);
+            idx = l.AbsIndex(idx);
+            ObjectTranslatorPool.Instance.Find(L).PushHelper(l, "pset");
+            l.Insert(-3);
+            l.PushCopy(idx);
+            l.Insert(-3);
+            return (int)l.PCall(3, 0, 0);
+        }
+
         public static int load_error_func(IntPtr L, int reference)
         {
             lua_getref(L, reference);

@@ -31,19 +31,30 @@ local function refl(raw)
     return v
   end
 end
-local H = {wrap = wrap, pget = function(t, k) return t[k] end}
-function H.obj(meta, methods, getters, setters, rawidx, rawnew, call)
+local H = {wrap = wrap, pget = function(t, k) return t[k] end, pset = function(t, k, v) t[k] = v end}
+local M, G, S = {}, {}, {}
+function H.obj(meta, methods, getters, setters, rawidx, rawnew, call, parents)
   local idx = refl(rawidx)
+  M[meta], G[meta], S[meta] = methods, getters, setters
+  -- the type's own wrapper first, then those of its base types and interfaces
+  local function find(T, k)
+    local v = T[meta][k]
+    for i = 1, #parents do
+      if v ~= nil then break end
+      v = T[parents[i]][k]
+    end
+    return v
+  end
   meta.__index = function(o, k)
-    local v = methods[k]
+    local v = find(M, k)
     if v == nil then v = rawget(meta, k) end
     if v ~= nil then return v end
-    v = getters[k]
+    v = find(G, k)
     if v then return v(o) end
     return idx(o, k)
   end
   meta.__newindex = function(o, k, v)
-    local s = setters[k]
+    local s = find(S, k)
     if s then s(o, v) else rawnew(o, k, v) end
   end
   meta.__gc, meta.__tostring, meta.__eq, meta.__call = gc, tostr, eq, call
@@ -85,6 +96,7 @@ return H";
         readonly Stack<int> freeSlots = new Stack<int>();
         readonly Dictionary<object, int> handles = new Dictionary<object, int>(new SameObject());
         readonly Dictionary<Type, Action<IntPtr>> loaders = new Dictionary<Type, Action<IntPtr>>();
+        readonly HashSet<Type> wrapped = new HashSet<Type>();
         readonly Dictionary<Type, Func<int, LuaEnv, LuaBase>> bridges = new Dictionary<Type, Func<int, LuaEnv, LuaBase>>();
         internal readonly Dictionary<Type, int> metas = new Dictionary<Type, int>();
         internal readonly Dictionary<Type, int> classes = new Dictionary<Type, int>();
@@ -162,7 +174,11 @@ return H";
             l.Remove(-2);
         }
 
-        public void DelayWrapLoader(Type type, Action<IntPtr> loader) => loaders[type] = loader;
+        public void DelayWrapLoader(Type type, Action<IntPtr> loader)
+        {
+            loaders[type] = loader;
+            wrapped.Add(type);
+        }
 
         public void AddInterfaceBridgeCreator(Type type, Func<int, LuaEnv, LuaBase> creator) => bridges[type] = creator;
 
@@ -183,6 +199,24 @@ return H";
                 Utils.EndObjectRegister(type, luaEnv.L, this, null, null, null, null, null);
             }
             LuaAPI.lua_getref(L, metas[type]);
+        }
+
+        /// <summary>Pushes a list of the metatables of the type's wrapped base types, nearest first, then interfaces.</summary>
+        internal void PushParents(IntPtr L, Type type)
+        {
+            var l = KeraLua.Lua.FromIntPtr(L);
+            var ancestors = new List<Type>();
+            for (Type t = type.BaseType; t != null; t = t.BaseType)
+                ancestors.Add(t);
+            ancestors.AddRange(type.GetInterfaces());
+            l.NewTable();
+            int n = 0;
+            foreach (Type t in ancestors)
+                if (wrapped.Contains(t))
+                {
+                    PushMeta(L, t);
+                    l.RawSetInteger(-2, ++n);
+                }
         }
 
         internal void PushClass(IntPtr L, Type type)

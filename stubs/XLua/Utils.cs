@@ -27,8 +27,9 @@ namespace XLua
         }
 
         /// <summary>
-        /// Lookups go methods, metatable, getters, then the reflection path of the type; the
-        /// metatable becomes the type's. Indexer arguments are unused (the wrappers pass null).
+        /// Lookups go methods, metatable, getters (the type's, then those of its wrapped base types
+        /// and interfaces), then the reflection path of the type; the metatable becomes the type's.
+        /// Indexer arguments are unused (the wrappers pass null).
         /// </summary>
         public static void EndObjectRegister(Type type, IntPtr L, ObjectTranslator translator, lua_CSFunction csIndexer,
             lua_CSFunction csNewIndexer, Type base_type, lua_CSFunction arrayIndexer, lua_CSFunction arrayNewIndexer)
@@ -44,7 +45,8 @@ namespace XLua
                 translator.PushFunction(L, translator.DelegateCall);
             else
                 l.PushNil();
-            l.PCall(7, 0, 0);
+            translator.PushParents(L, type);
+            l.PCall(8, 0, 0);
             l.PushCopy(top - 3);
             translator.metas[type] = l.Ref(LuaRegistry.Index);
             l.SetTop(top - 4);
