@@ -26,8 +26,8 @@ namespace XLua.CSObjectWrap
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "OnEnterPresentation", _m_OnEnterPresentation);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "OnExitPresentation", _m_OnExitPresentation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "OnEnterPresentation", _m_OnEnterPresentation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "OnExitPresentation", _m_OnExitPresentation);
 			
 			
 			Utils.RegisterFunc(L, Utils.GETTER_IDX, "InOut", _g_get_InOut);

@@ -23,8 +23,8 @@ namespace XLua.CSObjectWrap
 			Utils.BeginObjectRegister(type, L, translator, 0, 2, 0, 0);
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "OnActivePresentation", _m_OnActivePresentation);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "OnDeactivePresentation", _m_OnDeactivePresentation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "OnActivePresentation", _m_OnActivePresentation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "OnDeactivePresentation", _m_OnDeactivePresentation);
 			
 			
 			

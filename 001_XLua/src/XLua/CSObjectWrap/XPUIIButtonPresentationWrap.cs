@@ -23,8 +23,8 @@ namespace XLua.CSObjectWrap
 			Utils.BeginObjectRegister(type, L, translator, 0, 2, 0, 0);
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "OnDownPresentation", _m_OnDownPresentation);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "OnUpPresentation", _m_OnUpPresentation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "OnDownPresentation", _m_OnDownPresentation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "OnUpPresentation", _m_OnUpPresentation);
 			
 			
 			

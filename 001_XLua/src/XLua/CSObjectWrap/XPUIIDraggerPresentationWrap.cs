@@ -23,10 +23,10 @@ namespace XLua.CSObjectWrap
 			Utils.BeginObjectRegister(type, L, translator, 0, 4, 0, 0);
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "OnBeginDragPresentation", _m_OnBeginDragPresentation);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "OnDragPresentation", _m_OnDragPresentation);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "OnDropPresentation", _m_OnDropPresentation);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "OnEndDragPresentation", _m_OnEndDragPresentation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "OnBeginDragPresentation", _m_OnBeginDragPresentation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "OnDragPresentation", _m_OnDragPresentation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "OnDropPresentation", _m_OnDropPresentation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "OnEndDragPresentation", _m_OnEndDragPresentation);
 			
 			
 			

@@ -23,8 +23,8 @@ namespace XLua.CSObjectWrap
 			Utils.BeginObjectRegister(type, L, translator, 0, 2, 0, 0);
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "OnEnterPresentation", _m_OnEnterPresentation);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "OnExitPresentation", _m_OnExitPresentation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "OnEnterPresentation", _m_OnEnterPresentation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "OnExitPresentation", _m_OnExitPresentation);
 			
 			
 			

@@ -26,8 +26,8 @@ namespace XLua.CSObjectWrap
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "Show", _m_Show);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "Hide", _m_Hide);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Show", _m_Show);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Hide", _m_Hide);
 			
 			
 			

@@ -26,7 +26,7 @@ namespace XLua.CSObjectWrap
 			
 			
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "OnUpdatePresentation", _m_OnUpdatePresentation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "OnUpdatePresentation", _m_OnUpdatePresentation);
 			
 			
 			
