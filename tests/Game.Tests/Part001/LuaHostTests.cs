@@ -30,7 +30,7 @@ namespace Game.Tests.Part001
         }
 
         /// <summary>Starts the game as the example does (the build lays its bundles and hotfix files beside the tests).</summary>
-        static ILuaEnv Start()
+        internal static ILuaEnv Start()
         {
             Engine.Reset();
             Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");

@@ -1,0 +1,164 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using DALLELIA;
+using LanreRa;
+using QuasaRo;
+using RaltaRia;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using XLua;
+using XPEngine.Lua;
+using XPEngine.Network;
+using Xunit;
+
+namespace Game.Tests.Part001
+{
+    /// <summary>Lua reaches the game's types through the generated wrappers and bridges, in the Lua the start boots.</summary>
+    public class WrapperTests
+    {
+        /// <summary>Runs the chunk with the C# value as global arg; its results.</summary>
+        static object[] Run(ILuaEnv lua, string chunk, object arg = null)
+        {
+            ((LuaFunction)lua.DoString("return function(o) arg = o end")[0]).Action(arg);
+            return lua.DoString(chunk);
+        }
+
+        [Fact]
+        public void LuaCallsLoaderLocateTheSandboxAndTheAtlasLoader()
+        {
+            object[] r = LuaHostTests.Start().DoString(@"
+                local LL = CS.LanreRa.LoaderLocate
+                local sandbox = LL.GetSandbox('WrapperTest')
+                sandbox:Add('a.txt')
+                sandbox:Add({'b.txt', 'c.txt'})
+                LL.SetSandbox('Other', sandbox)
+                local atlas = CS.LanreRa.SpriteAtlasLoader()
+                atlas:SetLoader(LL.GetBundleLoader('Launcher'))
+                atlas:Init()
+                LL.AtlasLoader = atlas
+                return sandbox:Exists('c.txt'), sandbox:Exists('d.txt'), sandbox.ResList.Count, sandbox:FullPath('a.txt'),
+                    LL.GetSandbox('Other') == sandbox, LL.BundleLoader == LL.GetBundleLoader('Launcher')");
+            Assert.Equal(new object[] { true, false, 3L, System.IO.Path.Combine(XPEngine.AppConst.HotfixResDir, "a.txt"), true, true }, r);
+            Assert.IsType<SpriteAtlasLoader>(LoaderLocate.AtlasLoader);
+        }
+
+        [Fact]
+        public void LuaCallsTheMapTypesAndReadsTheMapEnums()
+        {
+            var lua = LuaHostTests.Start();
+            MapScene.Build();
+            var astar = new GameObject("A*").AddComponent<AstarPath>();
+            astar.width = 40;
+            astar.depth = 30;
+            astar.nodeSize = 0.5f;
+            astar.center = new Vector3(10, 0, 7.5f);
+            astar.obstacleMask = MapDefine.Obstacles_Layer_Mask;
+            astar.maxNearestNodeDistance = 1;
+            var wall = MapScene.Box("Wall", MapDefine.Obstacles_Layer_Index, new Vector3(5.25f, 1, 7.5f), new Vector3(0.5f, 2, 15)).AddComponent<DynamicObstacle>();
+            object[] r = Run(lua, @"
+                local V3 = CS.UnityEngine.Vector3
+                local astar = CS.RaltaRia.MapAStar()
+                local wall = arg
+                wall:Init()
+                astar:ScanMapGraphs()
+                local before = astar:CanReachability(V3(1, 0, 1), V3(9, 0, 1))
+                wall.transform.position = V3(5.25, 1, 30)
+                wall:DoUpdateGraphs()
+                local after = astar:IsPathPossible(V3(1, 0, 1), V3(9, 0, 1))
+                local ground = CS.RaltaRia.MapCtrl.Instance.MapGround
+                local ok, tile = ground:WorldPos2TilePos(1.3, 2.6, CS.UnityEngine.Vector2Int(0, 0))
+                local snap = ground:WorldPos2WroldSnapPos(1.4, 0.4, 2.51)
+                local mat = CS.RaltaRia.BuildingMatCtrl()
+                mat:ShowGrab(0.5)
+                local D = CS.RaltaRia.MapDefine
+                return before, after, ok, tile.x, tile.y, snap.x, ground.MapTileSizeX, ground:GetTileByWorldPos(1.3, 2.6).TileZ,
+                    mat.CurMat.GrabBlur, D.ETileFogState.__CastFrom('Edge') == D.ETileFogState.Edge, D.EMapLogicType.__CastFrom(1)", wall);
+            Assert.Equal(new object[] { false, true, true, 2L, 5L, 1.25, 40L, 5L, 0.5, true, MapDefine.EMapLogicType.animal }, r);
+        }
+
+        class Hover : InOutPresentation
+        {
+            public Hover(BaseInOut inOut) : base(inOut)
+            {
+            }
+        }
+
+        [Fact]
+        public void LuaCallsTheUITypesAndThePresentationInterfacesOnCSharpObjects()
+        {
+            var lua = LuaHostTests.Start();
+            var rt = Part003.UIScene.Rect("Button", Part003.UIScene.NewCanvas(), Vector2.zero, new Vector2(50, 50));
+            var image = rt.gameObject.AddComponent<Image>();
+            var button = rt.gameObject.AddComponent<BaseButton>();
+            var deactive = new Material(image.material);
+            var hover = new Hover(rt.gameObject.AddComponent<BaseInOut>());
+            object[] r = Run(lua, @"
+                local hit, press, activity, hover = arg.Item1, arg.Item2, arg.Item3, arg.Item4
+                hit.AlphaValue = 0.25
+                press.Scale = CS.UnityEngine.Vector3(2, 2, 2)
+                press:OnDownPresentation(nil)
+                local down = press.HostTransfrom.localScale.x
+                press:OnUpPresentation(nil)
+                activity:OnDeactivePresentation()
+                hover:OnEnterPresentation(nil)
+                local host = hover.InOut
+                hover.InOut = nil
+                return hit.AlphaValue, down, press.HostTransfrom.localScale.x, host.name, hover.InOut",
+                Tuple.Create(rt.gameObject.AddComponent<ImageAlphaHit>(), new StaticButtonPresentation(button),
+                    new MaterialActivityPresentation(button, null, deactive), hover));
+            Assert.Equal(new object[] { 0.25, 2.0, 1.0, "Button", null }, r);
+            Assert.Equal(0.25f, image.alphaHitTestMinimumThreshold);
+            Assert.Same(deactive, image.material);
+        }
+
+        [Fact]
+        public void LuaTablesStandInForTheBridgedInterfaces()
+        {
+            var lua = LuaHostTests.Start();
+            var button = Part003.UIScene.Rect("Button", Part003.UIScene.NewCanvas(), Vector2.zero, new Vector2(50, 50)).gameObject.AddComponent<BaseButton>();
+            var t = (LuaTable)Run(lua, @"
+                log = {}
+                local p = {FailedDoNothing = true}
+                for _, name in ipairs({'OnUpdatePresentation', 'OnDownPresentation', 'OnDeactivePresentation', 'OnDropPresentation', 'OnExitPresentation', 'Hide'}) do
+                    p[name] = function(self, e) log[#log + 1] = name .. (e and ' ' .. e.position.x or '') end
+                end
+                function p:Execute(list, threads) log[#log + 1] = list.Count .. ' x' .. threads end
+                local steps = {n = 0, MoveNext = function(self) self.n = self.n + 1 return self.n < 3 end}
+                arg.UIGroup:Add(p)
+                arg:StartCoroutine(steps)
+                return {p = p, steps = steps}", button)[0];
+            var e = Part003.UIScene.Pointer(new Vector2(7, 0));
+            t.Get<IButtonPresentation>("p").OnDownPresentation(e);
+            t.Get<IActivityPresentation>("p").OnDeactivePresentation();
+            t.Get<IDraggerPresentation>("p").OnDropPresentation(e);
+            t.Get<IInOutPresentation>("p").OnExitPresentation(e);
+            t.Get<IShowHidePresentation>("p").Hide();
+            var download = t.Get<IDownload>("p");
+            download.Execute(new List<DownloadData> { new DownloadData { FileName = "a.zip" } }, 2);
+            Assert.True(download.FailedDoNothing);
+            download.FailedDoNothing = false;
+            Assert.False(t.Get<LuaTable>("p").Get<bool>("FailedDoNothing"));
+            for (int i = 0; i < 4; i++)
+                Engine.Tick(0.02f);
+            Assert.Equal(3, t.Get<LuaTable>("steps").Get<int>("n"));
+            Assert.Equal("OnDownPresentation 7.0, OnDeactivePresentation, OnDropPresentation 7.0, OnExitPresentation 7.0, Hide, 1 x2, OnUpdatePresentation",
+                lua.DoString("return table.concat(log, ', ', 1, 7)")[0]);
+        }
+
+        [Fact]
+        public void TheTimeReferenceEnumsByNameAndByCastFrom()
+        {
+            object[] r = LuaHostTests.Start().DoString(@"
+                local N = CS.XPEngine.Network
+                local ok, err = pcall(N.ePingStatus.__CastFrom, 'Lost')
+                return N.eConnectEvent.NoNetwork, N.eConnectEvent.__CastFrom('Reconnecting'), N.ePingStatus.__CastFrom(4) == N.ePingStatus.Resting,
+                    CS.DALLELIA.RecycleScrollLayoutDirection.Horizontal, CS.DALLELIA.RenderOrder.eUIDepthType.__CastFrom('AllChild'),
+                    CS.QuasaRo.eDownloadState.__CastFrom(2), CS.DG.Tweening.AxisConstraint.Y, CS.DG.Tweening.LinkBehaviour.__CastFrom('KillOnDestroy'), ok, err");
+            Assert.Equal(new object[] { eConnectEvent.NoNetwork, eConnectEvent.Reconnecting, true, RecycleScrollLayoutDirection.Horizontal,
+                RenderOrder.eUIDepthType.AllChild, eDownloadState.Resume, DG.Tweening.AxisConstraint.Y, DG.Tweening.LinkBehaviour.KillOnDestroy,
+                false, "invalid string for XPEngine.Network.ePingStatus!" }, r);
+        }
+    }
+}
