@@ -20,6 +20,8 @@ namespace XLua
 		public void PushRaltaRiaMapDefineETileFogState(RealStatePtr L, RaltaRia.MapDefine.ETileFogState val) { Push(L, val); }
 		public void PushRaltaRiaMapDefineETileUseState(RealStatePtr L, RaltaRia.MapDefine.ETileUseState val) { Push(L, val); }
 		public void PushSimGameDefineMoveDoneState(RealStatePtr L, Sim.GameDefine.MoveDoneState val) { Push(L, val); }
+		public void PushSimRoleMat(RealStatePtr L, Sim.RoleMat val) { Push(L, val); }
+		public void PushSimUIFollowAxis(RealStatePtr L, Sim.UIFollowAxis val) { Push(L, val); }
 		public void PushXPEngineNetworkeConnectEvent(RealStatePtr L, XPEngine.Network.eConnectEvent val) { Push(L, val); }
 		public void PushXPEngineNetworkePingStatus(RealStatePtr L, XPEngine.Network.ePingStatus val) { Push(L, val); }
 		public void PushDALLELIARecycleScrollLayoutDirection(RealStatePtr L, DALLELIA.RecycleScrollLayoutDirection val) { Push(L, val); }

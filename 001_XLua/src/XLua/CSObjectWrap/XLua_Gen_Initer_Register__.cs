@@ -25,6 +25,8 @@ namespace XLua.CSObjectWrap
 			// interface. It does not let a Lua table stand in for it; that needs a bridge in Init.
 			translator.DelayWrapLoader(typeof(RaltaRia.DynamicObstacle), RaltaRiaDynamicObstacleWrap.__Register);
 			translator.DelayWrapLoader(typeof(RaltaRia.MapAStar), RaltaRiaMapAStarWrap.__Register);
+			translator.DelayWrapLoader(typeof(RaltaRia.MapEvent), RaltaRiaMapEventWrap.__Register);
+			translator.DelayWrapLoader(typeof(RaltaRia.MapFogCtrl), RaltaRiaMapFogCtrlWrap.__Register);
 			translator.DelayWrapLoader(typeof(RaltaRia.MapGround), RaltaRiaMapGroundWrap.__Register);
 			translator.DelayWrapLoader(typeof(RaltaRia.BuildingMatCtrl), RaltaRiaBuildingMatCtrlWrap.__Register);
         }
@@ -35,6 +37,8 @@ namespace XLua.CSObjectWrap
 		/// </summary>
 		static void wrapInit1(LuaEnv luaenv, ObjectTranslator translator)
 		{
+			translator.DelayWrapLoader(typeof(Sim.RoleMat), SimRoleMatWrap.__Register);
+			translator.DelayWrapLoader(typeof(Sim.UIFollowAxis), SimUIFollowAxisWrap.__Register);
 			// Nested types need entries of their own; registering the outer type does not cover
 			// them. The wrapper name joins outer and inner names, so MapAStar.TileRect becomes
 			// RaltaRiaMapAStarTileRectWrap.
@@ -70,6 +74,13 @@ namespace XLua.CSObjectWrap
 		
 		static void wrapInit4(LuaEnv luaenv, ObjectTranslator translator)
 		{
+			translator.DelayWrapLoader(typeof(XPEngine.Sound.AudioPlayer), XPEngineSoundAudioPlayerWrap.__Register);
+			translator.DelayWrapLoader(typeof(XPEngine.Sound.IAudioClipLoader), XPEngineSoundIAudioClipLoaderWrap.__Register);
+			translator.DelayWrapLoader(typeof(XPEngine.Sound.IAudioPlayer), XPEngineSoundIAudioPlayerWrap.__Register);
+			translator.DelayWrapLoader(typeof(XPEngine.Sound.IMusicPlayer), XPEngineSoundIMusicPlayerWrap.__Register);
+			translator.DelayWrapLoader(typeof(XPEngine.SDK.SDKMsgHandler), XPEngineSDKSDKMsgHandlerWrap.__Register);
+			translator.DelayWrapLoader(typeof(XPEngine.SDK.SDKProxy), XPEngineSDKSDKProxyWrap.__Register);
+			translator.DelayWrapLoader(typeof(XPEngine.SDK.ISDKProxy), XPEngineSDKISDKProxyWrap.__Register);
 			translator.DelayWrapLoader(typeof(XPEngine.Network.eConnectEvent), XPEngineNetworkeConnectEventWrap.__Register);
 			translator.DelayWrapLoader(typeof(XPEngine.Network.ePingStatus), XPEngineNetworkePingStatusWrap.__Register);
 			// BaseUI and the other DALLELIA base types are registered together with their derived
