@@ -16,7 +16,7 @@ namespace Game.Tests.Part001
     {
         static IBundleLoader loader;
 
-        static void Setup()
+        internal static void Setup()
         {
             Files.Setup();
             if (loader == null)

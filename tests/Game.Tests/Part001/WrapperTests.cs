@@ -1,12 +1,10 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using DALLELIA;
 using LanreRa;
 using QuasaRo;
 using RaltaRia;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using XLua;
 using XPEngine.Lua;
@@ -39,9 +37,10 @@ namespace Game.Tests.Part001
                 atlas:Init()
                 LL.AtlasLoader = atlas
                 return sandbox:Exists('c.txt'), sandbox:Exists('d.txt'), sandbox.ResList.Count, sandbox:FullPath('a.txt'),
-                    LL.GetSandbox('Other') == sandbox, LL.BundleLoader == LL.GetBundleLoader('Launcher')");
-            Assert.Equal(new object[] { true, false, 3L, System.IO.Path.Combine(XPEngine.AppConst.HotfixResDir, "a.txt"), true, true }, r);
-            Assert.IsType<SpriteAtlasLoader>(LoaderLocate.AtlasLoader);
+                    LL.GetSandbox('Other') == sandbox, LL.AtlasLoader == atlas, LL.BundleLoader == LL.GetBundleLoader('Launcher')");
+            Assert.Equal(new object[] { true, false, 3L, System.IO.Path.Combine(XPEngine.AppConst.HotfixResDir, "a.txt"), true, true, true }, r);
+            // Atlas requests of other tests find no loader bound here.
+            LoaderLocate.AtlasLoader.SetLoader(null);
         }
 
         [Fact]
@@ -72,10 +71,51 @@ namespace Game.Tests.Part001
                 local snap = ground:WorldPos2WroldSnapPos(1.4, 0.4, 2.51)
                 local mat = CS.RaltaRia.BuildingMatCtrl()
                 mat:ShowGrab(0.5)
+                local fog, opened = CS.RaltaRia.MapCtrl.Instance.MapFogCtrl
+                fog.RoleOpenFogPointsC2L = function(points) opened = points.Count end
+                local fogged = fog:CheckIsWorldPosFogRrange(3, 3)
+                fog:OpenFogByRole(1, V3(3, 0, 3))
+                fog:RoleOpenFogEnd()
+                local event, clicked = CS.RaltaRia.MapCtrl.Instance.MapEvent
+                event.ClickGroundC2L = function(pos) clicked = pos.y end
+                event:OnClickGroundHandler()
                 local D = CS.RaltaRia.MapDefine
                 return before, after, ok, tile.x, tile.y, snap.x, ground.MapTileSizeX, ground:GetTileByWorldPos(1.3, 2.6).TileZ,
-                    mat.CurMat.GrabBlur, D.ETileFogState.__CastFrom('Edge') == D.ETileFogState.Edge, D.EMapLogicType.__CastFrom(1)", wall);
-            Assert.Equal(new object[] { false, true, true, 2L, 5L, 1.25, 40L, 5L, 0.5, true, MapDefine.EMapLogicType.animal }, r);
+                    mat.CurMat.GrabBlur, opened, fogged, fog:CheckIsWorldPosFogRrange(3, 3), clicked,
+                    D.ETileFogState.__CastFrom('Edge') == D.ETileFogState.Edge, D.EMapLogicType.__CastFrom(1)", wall);
+            Assert.Equal(new object[] { false, true, true, 2L, 5L, 1.25, 40L, 5L, 0.5, 1L, true, false, 0.0, true, MapDefine.EMapLogicType.animal }, r);
+        }
+
+        [Fact]
+        public void LuaCallsTheSimSoundAndSDKTypes()
+        {
+            var lua = LuaHostTests.Start();
+            SoundTests.Setup();
+            object[] r = lua.DoString(@"
+                local S = CS.XPEngine.Sound
+                local player, located = S.AudioPlayer(), S.SoundLocate.AudioPlayer
+                player:PlayLongAudio('Loop', 1, true)
+                player:SetLongAudioVolume(1, 0.2)
+                located.Volume = 0.5
+                located:Play2DAudio('Click')
+                local music = S.MusicPlayer()
+                music.ActionCallBack = function(name) ended = name end
+                music:PlayMusic('Bgm', 0.8, 4)
+                local clip = S.AudioClipLoader():LoadAudioClip('Clip')
+                local proxy = CS.XPEngine.SDK.AndroidSDKProxy()
+                proxy:Set('channel', 'store')
+                local handler = CS.XPEngine.SDK.SDKMsgHandler()
+                handler.sdkCallBack = function(m) message = m end
+                handler:OnSDKCallBack('paid')
+                local sdk = CS.XPEngine.SDK.SDKProxy()
+                local Sim = CS.Sim
+                return located.Volume, music.MusicPlayingName, clip.length, proxy:Get('channel', 'none'), sdk:Get('channel'), message,
+                    Sim.GameDefine.MoveDoneState.Interrupted, Sim.RoleMat.__CastFrom('Grab'), Sim.UIFollowAxis.__CastFrom(2)");
+            Assert.Equal(new object[] { 0.5, "Bgm", 2.0, "store", "store", "paid", Sim.GameDefine.MoveDoneState.Interrupted, Sim.RoleMat.Grab, Sim.UIFollowAxis.FollowY }, r);
+            Assert.Equal(0.2f, GameObject.Find("Loop").GetComponent<AudioSource>().volume);
+            Assert.Equal(0.5f, GameObject.Find("Click").GetComponent<AudioSource>().volume);
+            Engine.Tick(2.5f);
+            Assert.Equal("Bgm", lua.LuaEnv.Global.Get<string>("ended"));
         }
 
         class Hover : InOutPresentation
