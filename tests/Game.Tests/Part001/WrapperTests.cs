@@ -48,13 +48,7 @@ namespace Game.Tests.Part001
         {
             var lua = LuaHostTests.Start();
             MapScene.Build();
-            var astar = new GameObject("A*").AddComponent<AstarPath>();
-            astar.width = 40;
-            astar.depth = 30;
-            astar.nodeSize = 0.5f;
-            astar.center = new Vector3(10, 0, 7.5f);
-            astar.obstacleMask = MapDefine.Obstacles_Layer_Mask;
-            astar.maxNearestNodeDistance = 1;
+            MapScene.Graph();
             var wall = MapScene.Box("Wall", MapDefine.Obstacles_Layer_Index, new Vector3(5.25f, 1, 7.5f), new Vector3(0.5f, 2, 15)).AddComponent<DynamicObstacle>();
             object[] r = Run(lua, @"
                 local V3 = CS.UnityEngine.Vector3
