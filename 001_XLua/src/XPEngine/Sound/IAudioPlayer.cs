@@ -32,15 +32,15 @@ namespace XPEngine.Sound {
 		/// 播放长音效
 		/// </summary>
 		/// <param name="name">音效名称/相对路径</param>
-		/// <param name="identity">长音效标识（停止、设置音量时使用）</param>
+		/// <param name="playPosition">从什么文件位置（秒）（使用负数将使用默认行为）</param>
 		/// <param name="isLoop">是否循环</param>
-		void PlayLongAudio(string name, int identity, bool isLoop = false);
+		void PlayLongAudio(string name, int playPosition = -1, bool isLoop = false);
 		
 		/// <summary>
 		/// 停止长音效
 		/// </summary>
-		/// <param name="identity">长音效标识</param>
-		void StopLongAudio(int identity);
+		/// <param name="faderTime">淡出时间</param>
+		void StopLongAudio(int faderTime);
 		
 		
 		/// <summary>
