@@ -51,23 +51,15 @@ namespace XLua.CSObjectWrap
 			translator.DelayWrapLoader(typeof(RaltaRia.MapDefine.ETileFogState), RaltaRiaMapDefineETileFogStateWrap.__Register);
 			translator.DelayWrapLoader(typeof(RaltaRia.MapDefine.ETileUseState), RaltaRiaMapDefineETileUseStateWrap.__Register);
 			translator.DelayWrapLoader(typeof(Sim.GameDefine.MoveDoneState), SimGameDefineMoveDoneStateWrap.__Register);
-			// System.Object is the root of every base-type chain. A wrapper for it gives Lua the
-			// members shared by all C# objects without falling back to reflection.
         }
 		
 		static void wrapInit2(LuaEnv luaenv, ObjectTranslator translator)
 		{
-			// UnityEngine.Object, Component, Behaviour and MonoBehaviour are registered alongside
-			// the game's component types. Members inherited from these bases then resolve through
-			// generated wrappers rather than reflection.
         }
 		
 		static void wrapInit3(LuaEnv luaenv, ObjectTranslator translator)
 		{
-			// A closed generic type needs its own wrapper for each type argument. This one covers
-			// only List<QuasaRo.DownloadData>. In its name, the generic arity shows as _1_ and
-			// the argument is closed off with a trailing underscore.
-			// ILuaEnv, ISandbox, the loader interfaces and others are wrapped but have no bridge
+			// ISandbox, the loader interfaces and others are wrapped but have no bridge
 			// in Init. Lua can call them on existing C# objects but cannot supply a table where
 			// one of these is expected.
         }
@@ -83,8 +75,6 @@ namespace XLua.CSObjectWrap
 			translator.DelayWrapLoader(typeof(XPEngine.SDK.ISDKProxy), XPEngineSDKISDKProxyWrap.__Register);
 			translator.DelayWrapLoader(typeof(XPEngine.Network.eConnectEvent), XPEngineNetworkeConnectEventWrap.__Register);
 			translator.DelayWrapLoader(typeof(XPEngine.Network.ePingStatus), XPEngineNetworkePingStatusWrap.__Register);
-			// BaseUI and the other DALLELIA base types are registered together with their derived
-			// types. Members a derived type inherits then resolve through the base wrapper.
         }
 		
 		static void wrapInit5(LuaEnv luaenv, ObjectTranslator translator)
@@ -112,8 +102,7 @@ namespace XLua.CSObjectWrap
 		
 		static void wrapInit6(LuaEnv luaenv, ObjectTranslator translator)
 		{
-			// The launcher types in this group also have a wrapper each. A type missing from these
-			// lists still reaches Lua only through xLua's reflection path.
+			// A type missing from these lists still reaches Lua only through xLua's reflection path.
 			translator.DelayWrapLoader(typeof(DG.Tweening.AxisConstraint), DGTweeningAxisConstraintWrap.__Register);
 			translator.DelayWrapLoader(typeof(DG.Tweening.LinkBehaviour), DGTweeningLinkBehaviourWrap.__Register);
         }
