@@ -1,24 +1,8 @@
 using Sim;
 using UnityEngine;
-using XLua;
 
 namespace RaltaRia
 {
-    /// <summary>
-    /// 地图物件事件回调: the object the event is about (null when the touch found none)
-    /// </summary>
-    public delegate void MapEventC2L(MapObjectBase mapObj);
-
-    /// <summary>
-    /// 点击地面/迷雾回调: the point tapped on the ground plane
-    /// </summary>
-    public delegate void MapEventClickC2L(Vector3 worldPos);
-
-    /// <summary>
-    /// 点击地图物件回调: the Lua params of the object tapped
-    /// </summary>
-    public delegate void MapClickObjectC2L(LuaTable luaParams);
-
     /// <summary>
     /// 地图事件: each frame it reads the single touch and tells Lua of a tap on a map object, on one in fog, on the
     /// ground or on fog, of a long press on an object, and of the lift and drop of the object being edited.

@@ -5,11 +5,6 @@ using UnityEngine;
 namespace RaltaRia
 {
     /// <summary>
-    /// 角色开雾点回调: the fog positions where the role opened fog since the last RoleOpenFogEnd
-    /// </summary>
-    public delegate void RoleOpenFogPointsC2L(List<Vector2Int> points);
-
-    /// <summary>
     /// 地图迷雾控制器: one fog cell a tile over the map and the FogExtend margin round it (the inner widths next
     /// to the map, the outer beyond them). Fog opens on the map and in the inner margin; the outer margin stays.
     /// </summary>
