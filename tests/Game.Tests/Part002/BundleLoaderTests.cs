@@ -68,6 +68,8 @@ namespace Game.Tests.Part002
         {
             Files.Setup();
             var loader = Files.Module("At", "{\"icons\":\"At/icons\"}", "{}", new[] { "At/icons", "icons.spriteatlas", "star\nmoon" });
+            // A fresh loader: one that an earlier test set and inited was unsubscribed by that test's quit.
+            LoaderLocate.AtlasLoader = new SpriteAtlasLoader();
             LoaderLocate.AtlasLoader.Init();
             LoaderLocate.AtlasLoader.SetLoader(loader);
             SpriteAtlas atlas = null;
