@@ -78,9 +78,10 @@ namespace Game.Tests.Part001
             Engine.Tick(0.02f);
             Assert.Equal((night, night, 2), (RenderSettings.ambientLight, fog.GetColor("_FogColor"), ended));
 
-            // The sub-fog fades in over 10 s, holds 0.8, and fades out over the last 10 s of 100.
-            atmosphere.InitStageParam(10, 100, 0.8f);
-            foreach (var (begin, intensity) in new[] { (2.5f, 0.2f), (50f, 0.8f), (92.5f, 0.6f), (101f, 0f) })
+            // The sub-fog fades in over 1000 s, holds 0.8, and fades out over the last 1000 s of 10000
+            // (so slowly that the real time the fade runs on moves no value checked here).
+            atmosphere.InitStageParam(1000, 10000, 0.8f);
+            foreach (var (begin, intensity) in new[] { (250f, 0.2f), (5000f, 0.8f), (9250f, 0.6f), (10001f, 0f) })
             {
                 atmosphere.BeginFade(begin);
                 Engine.Tick(0.02f);
