@@ -79,11 +79,13 @@ namespace Game.Tests.Part001
         [Fact]
         public void LuaReachesProjectClassesThroughCS()
         {
+            // None of these types has a generated wrapper.
             object[] results = Start().DoString(@"
-                local loader = CS.LanreRa.LoaderLocate.GetBundleLoader('Launcher')
-                return loader:LoadString('LuaLauncher'), CS.XPEngine.AppConst.HotfixResDir");
+                local loader = CS.LanreRa.BundleLoader()
+                loader:InitLoader('Launcher')
+                return loader:LoadString('LuaLauncher'), CS.XPEngine.ProfilerMonitor.ProfilerReporter.FormatTitle('GC'), CS.XPEngine.AppConst.HotfixResDir");
             Assert.Contains("function LuaLauncher.Startup(callback)", (string)results[0]);
-            Assert.Equal(AppConst.HotfixResDir, results[1]);
+            Assert.Equal(new object[] { "<color=white>GC</color>", AppConst.HotfixResDir }, results[1..]);
         }
 
         [Fact]
