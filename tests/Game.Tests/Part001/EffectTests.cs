@@ -3,7 +3,6 @@ using Game.Tests.Part002;
 using LanreRa;
 using Sim;
 using UnityEngine;
-using XLua;
 using Xunit;
 
 namespace Game.Tests.Part001
@@ -11,11 +10,9 @@ namespace Game.Tests.Part001
     /// <summary>Effects played from Lua, their prefabs from the current bundle module.</summary>
     public class EffectTests
     {
-        static readonly LuaEnv lua = new LuaEnv();
+        static void Lua(string code) => MapScene.Lua("local mgr = CS.Sim.EffectMgr.Instance local find = CS.UnityEngine.GameObject.Find " + code);
 
-        static void Lua(string code) => lua.DoString("local mgr = CS.Sim.EffectMgr.Instance local find = CS.UnityEngine.GameObject.Find " + code);
-
-        static T Get<T>(string name) => lua.Global.Get<T>(name);
+        static T Get<T>(string name) => MapScene.Env.Global.Get<T>(name);
 
         /// <summary>A fresh scene with the effect bundle's module selected.</summary>
         static void Setup()

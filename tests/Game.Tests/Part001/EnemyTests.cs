@@ -8,8 +8,6 @@ namespace Game.Tests.Part001
 {
     public class EnemyTests
     {
-        static readonly LuaEnv lua = new LuaEnv();
-
         static void Run(float seconds)
         {
             for (int i = 0; i < seconds / 0.02f; i++) Engine.Tick(0.02f);
@@ -31,33 +29,33 @@ namespace Game.Tests.Part001
             go.transform.SetParent(nod, false);
             body.transform.SetParent(go.transform);
             var enemy = go.AddComponent<EnemyPositive>();
-            ((LuaFunction)lua.DoString(@"return function(e) enemy = e
+            ((LuaFunction)MapScene.Lua(@"return function(e) enemy = e
                 e:InitEnemy(0, 2, 4, 1, 100, 10, 5)
                 e:InitUI(CS.UnityEngine.GameObject.Find('bar').transform)
-                CS.Sim.BattleCameraCtrl.Instance.monsterDieC2L = function(id) died = id end end")[0]).Action(enemy);
+                CS.Sim.BattleCameraCtrl.Instance.monsterDieC2L = function(id) died = id end end")).Action(enemy);
 
             for (int i = 0; i < 800 && animator.currentState != "idle"; i++) Engine.Tick(0.02f);
             var p = go.transform.localPosition;
             Assert.True(animator.currentState == "idle" && !enemy.Moving);
             Assert.True(p.x >= -20 && p.x <= 4 && p.y == 8.4f && p.z >= 10 && p.z <= 15);
 
-            lua.DoString("CS.Sim.BattleCameraCtrl.Instance:Shoot()");
+            MapScene.Lua("CS.Sim.BattleCameraCtrl.Instance:Shoot()");
             Engine.Tick(0.02f);
             Assert.Equal(4 * 0.02f, Vector3.Distance(p, go.transform.localPosition), 4);
             Assert.Equal("run", animator.currentState);
 
-            lua.DoString("enemy:TakeDamage(30)");
+            MapScene.Lua("enemy:TakeDamage(30)");
             Assert.True(fill.fillAmount == 0.7f && animator.currentState == "shouji" && !enemy.Moving);
             Run(0.5f);
-            lua.DoString("enemy:TakeDamage(30)");
+            MapScene.Lua("enemy:TakeDamage(30)");
             Run(1);
             Assert.False(enemy.Moving);
             Run(0.2f);
             Assert.True(enemy.Moving && animator.currentState == "run");
 
-            lua.DoString("enemy:TakeDamage(40)");
+            MapScene.Lua("enemy:TakeDamage(40)");
             Assert.True(fill.fillAmount == 0 && animator.currentState == "dead" && !collider.enabled);
-            Assert.Equal(5, lua.Global.Get<int>("died"));
+            Assert.Equal(5, MapScene.Env.Global.Get<int>("died"));
             Run(2.1f);
             Assert.True(go == null);
         }

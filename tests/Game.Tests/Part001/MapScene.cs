@@ -10,11 +10,11 @@ namespace Game.Tests.Part001
     /// <summary>A fresh scene holding what Unity's map scene would: "MapRoot", the directional light, the map camera.</summary>
     static class MapScene
     {
-        static readonly LuaEnv lua = new LuaEnv();
+        public static readonly LuaEnv Env = new LuaEnv();
 
-        public static LuaTable Table(string fields) => (LuaTable)lua.DoString("return {" + fields + "}")[0];
+        public static LuaTable Table(string fields) => (LuaTable)Lua("return {" + fields + "}");
 
-        public static object Lua(string code) => lua.DoString(code)?.FirstOrDefault();
+        public static object Lua(string code) => Env.DoString(code)?.FirstOrDefault();
 
         /// <summary>MapCtrl built as Lua builds it, for a map of 40 x 30 tiles.</summary>
         public static MapCtrl Build()
