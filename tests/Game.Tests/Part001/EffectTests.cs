@@ -26,9 +26,7 @@ namespace Game.Tests.Part001
         static GameObject Owner(string owner, string bone, Vector3 bonePosition)
         {
             var go = new GameObject(owner);
-            var child = new GameObject(bone);
-            child.transform.SetParent(go.transform, false);
-            child.transform.localPosition = bonePosition;
+            MapScene.Child(go.transform, bone).localPosition = bonePosition;
             return go;
         }
 

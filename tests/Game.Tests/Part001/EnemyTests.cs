@@ -18,10 +18,7 @@ namespace Game.Tests.Part001
         {
             var nod = MapScene.Build().NodBattle;
             new GameObject("BattleCamera").AddComponent<BattleCameraCtrl>().transform.SetParent(nod, false);
-            var bar = new GameObject("bar").transform;
-            new GameObject("bg").transform.SetParent(bar);
-            var fill = new GameObject("fill").AddComponent<Image>();
-            fill.transform.SetParent(bar.GetChild(0));
+            var fill = MapScene.Child(null, "bar/bg/fill").gameObject.AddComponent<Image>();
             var body = new GameObject("body");
             var animator = body.AddComponent<Animator>();
             var collider = body.AddComponent<BoxCollider>();

@@ -66,11 +66,23 @@ namespace Game.Tests.Part001
         /// <summary>A box collider on the layer, its centre at the position (under the parent when one is given).</summary>
         public static GameObject Box(string name, int layer, Vector3 position, Vector3 size, Transform parent = null)
         {
-            var go = new GameObject(name) { layer = layer };
-            go.transform.SetParent(parent, false);
+            var go = Child(parent, name).gameObject;
+            go.layer = layer;
             go.transform.localPosition = position;
             go.AddComponent<BoxCollider>().size = size;
             return go;
+        }
+
+        /// <summary>New objects along the path ("a/b/c"), the first under the parent; the last.</summary>
+        public static Transform Child(Transform parent, string path)
+        {
+            foreach (var name in path.Split('/'))
+            {
+                var child = new GameObject(name).transform;
+                child.SetParent(parent, false);
+                parent = child;
+            }
+            return parent;
         }
     }
 }

@@ -20,9 +20,8 @@ namespace Game.Tests.Part001
         {
             var go = new GameObject(typeof(T).Name);
             go.transform.position = position;
-            var mode = new GameObject("mode");
-            mode.transform.SetParent(go.transform, false);
-            mode.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController
+            var mode = MapScene.Child(go.transform, "mode");
+            mode.gameObject.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController
             {
                 animationClips = clips.Append(("idle", -1)).Append(("walk", -1))
                     .Select(c => new AnimationClip { name = c.name, length = Math.Abs(c.length), isLooping = c.length < 0 }).ToArray()
@@ -32,19 +31,24 @@ namespace Game.Tests.Part001
                 var material = new Material(Shader.Find("Role")) { name = part };
                 material.SetTexture("_BaseMap", new Texture2D { name = part });
                 material.SetColor("_Color", Color.white);
-                var child = new GameObject(part);
-                child.transform.SetParent(mode.transform, false);
-                child.AddComponent<SkinnedMeshRenderer>().sharedMaterial = material;
+                MapScene.Child(mode, part).gameObject.AddComponent<SkinnedMeshRenderer>().sharedMaterial = material;
             }
             return go.AddComponent<T>();
         }
 
-        /// <summary>The map, its grid graph scanned (MapAStar), and the player standing at the point.</summary>
-        static Player Player(Vector3 position, params (string, float)[] clips)
+        /// <summary>The map with its grid graph scanned (MapAStar).</summary>
+        static MapCtrl ScannedMap()
         {
-            MapScene.Build();
+            var map = MapScene.Build();
             MapScene.Graph();
             MapAStar.Instance.ScanMapGraphs();
+            return map;
+        }
+
+        /// <summary>The scanned map and the player standing at the point.</summary>
+        static Player Player(Vector3 position, params (string, float)[] clips)
+        {
+            ScannedMap();
             var player = Role<Player>(position, clips);
             player.InitPlayer();
             return player;
@@ -138,9 +142,7 @@ namespace Game.Tests.Part001
         [Fact]
         public void AnAnimalWandersToAnOpenUsableTileInRangeActsAndStopsWhileStoppedOrEditedAndDies()
         {
-            var map = MapScene.Build();
-            MapScene.Graph();
-            MapAStar.Instance.ScanMapGraphs();
+            var map = ScannedMap();
             // Within 2 tiles of the animal's tile (10, 10) only tiles (12, 12) and (8, 10) are open, and (8, 10) is in use.
             var target = new Vector3(6.25f, 0, 6.25f);
             map.MapFogCtrl.OpenFogByRadius(2, target);
@@ -215,22 +217,12 @@ namespace Game.Tests.Part001
         [Fact]
         public void TheMiniRobotWalksUpToItsObjectLightsUpAndGoesAndTheOrderDogWalksAndTurns()
         {
-            MapScene.Build();
-            MapScene.Graph();
-            MapAStar.Instance.ScanMapGraphs();
+            ScannedMap();
             var mine = new GameObject("Mine").AddComponent<MapStaticObject>();
             mine.transform.position = new Vector3(10, 0, 7);
-            var mesh = new GameObject("mesh");
-            mesh.transform.SetParent(mine.transform, false);
-            mesh.AddComponent<MeshCollider>().size = new Vector3(4, 2, 4);
+            MapScene.Child(mine.transform, "mesh").gameObject.AddComponent<MeshCollider>().size = new Vector3(4, 2, 4);
             var robot = Role<MiniRobot>(Vector3.zero);
-            var light = robot.transform.Find("mode");
-            foreach (var name in "cl_animal_3/Bone001/ts1/Particle System (1)/light".Split('/'))
-            {
-                var child = new GameObject(name).transform;
-                child.SetParent(light, false);
-                light = child;
-            }
+            var light = MapScene.Child(robot.transform.Find("mode"), "cl_animal_3/Bone001/ts1/Particle System (1)/light");
             robot.Init(mine, 3);
             Assert.Contains(robot.transform.position, new[] { new Vector3(5, 0.5f, 7), new Vector3(15, 0.5f, 7) });
             Assert.False(light.gameObject.activeSelf);
@@ -305,15 +297,8 @@ namespace Game.Tests.Part001
 
             var bomb = new GameObject("Bomb");
             bomb.transform.position = new Vector3(5, 0, 5);
-            Transform node = bomb.transform;
-            foreach (var name in new[] { "mode", "fx", "fx", "rangeCircle" })
-            {
-                var child = new GameObject(name).transform;
-                child.SetParent(node, false);
-                node = child;
-            }
-            var touch = new GameObject("nodTouch").AddComponent<CapsuleCollider>();
-            touch.transform.SetParent(bomb.transform.Find("mode"), false);
+            var node = MapScene.Child(bomb.transform, "mode/fx/fx/rangeCircle");
+            var touch = MapScene.Child(bomb.transform.Find("mode"), "nodTouch").gameObject.AddComponent<CapsuleCollider>();
             var fixedBomb = bomb.AddComponent<MapFixedBomb>();
             var lua = MapScene.Table("id = 'b1', range = 3, colMax = 8");
             fixedBomb.InitBomb(lua);
