@@ -186,11 +186,6 @@ namespace Game.Tests.Part001
             Assert.Equal(-1, mapCamera.MainCamera.cullingMask);
         }
 
-        static void Frames(int count)
-        {
-            for (int i = 0; i < count; i++) Engine.Tick(0.02f);
-        }
-
         static T MapObject<T>(int id, Vector3 position) where T : MapObjectBase
         {
             var obj = new GameObject("Object" + id).AddComponent<T>();
@@ -221,14 +216,14 @@ namespace Game.Tests.Part001
 
             // Checked every sixth frame: seen from x = 20 the view spans x 2.2 to 37.8 (10 units half height at 16:9).
             camera.transform.position = new Vector3(20, 10, 0);
-            Frames(5);
+            Part002.Files.Frames(5);
             Assert.True(near.enabled);
-            Frames(1);
+            Part002.Files.Frames(1);
             Assert.Equal((false, true), (near.enabled, far.enabled));
 
             // Zoomed out to 25, both are in view again.
             camera.orthographicSize = 25;
-            Frames(6);
+            Part002.Files.Frames(6);
             Assert.Equal((true, true), (near.enabled, far.enabled));
         }
 
