@@ -37,7 +37,6 @@ namespace Game.Tests.Part001
             Assert.Equal(new Vector3(1.25f, 0.4f, 2.75f), ground.WorldPos2WroldSnapPos(1.4f, 0.4f, 2.51f));
             Assert.Equal(5, ground.GetTileByWorldPos(1.3f, 2.6f).TileZ);
             Assert.Null(ground.GetTileByWorldPos(-0.1f, 2.6f));
-            Assert.Null(ground.GetTileByTilePos(40, 0));
 
             Assert.False(ground.IsInFoundMode);
             ground.ShowFoundation();

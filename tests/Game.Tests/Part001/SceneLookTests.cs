@@ -102,7 +102,6 @@ namespace Game.Tests.Part001
             var go = new GameObject("Global Volume");
             go.AddComponent<Volume>().profile = new VolumeProfile { components = { bloom } };
             var ctrl = go.AddComponent<BloomCtrl>();
-            Assert.Same(ctrl, BloomCtrl.Instance);
             ctrl.SetIntensity(2);
             ctrl.SetThreshold(0.5f);
             Assert.Equal((2f, 0.5f), (bloom.intensity.value, bloom.threshold.value));

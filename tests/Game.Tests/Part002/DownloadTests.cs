@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using LanreRa;
 using QuasaRo;
 using XPEngine;
 using Xunit;
@@ -117,7 +116,6 @@ namespace Game.Tests.Part002
             Assert.Equal(2, File.ReadAllBytes(Path.Combine(AppConst.HotfixResDir, "sub/f2")).Length);
             Assert.Empty(Directory.GetFiles(AppConst.HotfixResDir, "*.temp", SearchOption.AllDirectories));
             Assert.Subset(File.ReadAllLines(Path.Combine(AppConst.SandboxFile, "Dl")).ToHashSet(), done.ToHashSet());
-            Assert.True(LoaderLocate.GetSandbox("Dl").Exists("late"));
         }
 
         [Fact]

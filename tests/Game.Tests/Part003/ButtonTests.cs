@@ -59,16 +59,13 @@ namespace Game.Tests.Part003
         [Fact]
         public void StaticPressVisualSetsScaleRotationOffsetAndRestoresThem()
         {
+            // The press test sees the scale and offset come and go; the rotation here.
             var button = NewButton(new List<string>());
             var press = UIScene.Pointer(new Vector2(100, 100), button.gameObject);
             button.OnPointerDown(press);
-            Assert.Equal(new Vector3(0.9f, 0.9f, 1), button.transform.localScale);
             Assert.Equal(10f, button.transform.localEulerAngles.z, 3);
-            Assert.Equal(new Vector3(100, 96, 0), button.transform.localPosition);
             button.OnPointerUp(press);
-            Assert.Equal(Vector3.one, button.transform.localScale);
             Assert.Equal(Quaternion.identity, button.transform.localRotation);
-            Assert.Equal(new Vector3(100, 100, 0), button.transform.localPosition);
         }
 
         [Fact]

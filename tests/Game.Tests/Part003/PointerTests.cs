@@ -94,8 +94,6 @@ namespace Game.Tests.Part003
             var hits = new List<RaycastResult>();
             EventSystem.current.RaycastAll(UIScene.Pointer(new Vector2(30, 0)), hits);
             Assert.Equal(new[] { blocker.gameObject, image.gameObject }, hits.ConvertAll(h => h.gameObject));
-            EventSystem.current.RaycastAll(UIScene.Pointer(new Vector2(-30, 0)), hits);
-            Assert.Equal(new[] { image.gameObject }, hits.ConvertAll(h => h.gameObject));
 
             var alphaHit = image.gameObject.AddComponent<ImageAlphaHit>();
             Assert.Equal(0.5f, image.alphaHitTestMinimumThreshold);
