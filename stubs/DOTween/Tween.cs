@@ -23,7 +23,6 @@ namespace DG.Tweening
         internal bool nested;
         internal object target;
         internal TweenCallback onComplete;
-        internal TweenCallback onUpdate;
         private bool started;
         private bool completed;
 
@@ -36,7 +35,7 @@ namespace DG.Tweening
         /// <summary>The eased share of the way at the current position.</summary>
         internal float Progress => EaseCurve.Evaluate(ease, duration > 0 ? position / duration : 1);
 
-        /// <summary>Moves to a position: applies it, then calls OnUpdate, and OnComplete once at the end.</summary>
+        /// <summary>Moves to a position: applies it, and calls OnComplete once at the end.</summary>
         internal void Goto(float to)
         {
             if (!started)
@@ -46,7 +45,6 @@ namespace DG.Tweening
             }
             position = to < 0 ? 0 : to > duration ? duration : to;
             Apply();
-            onUpdate?.Invoke();
             if (position >= duration && !completed)
             {
                 completed = true;
@@ -65,8 +63,5 @@ namespace DG.Tweening
         }
     }
 
-    public class Tweener : Tween
-    {
-        internal override void Apply() { }
-    }
+    public abstract class Tweener : Tween { }
 }

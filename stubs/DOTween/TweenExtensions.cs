@@ -17,12 +17,6 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T Play<T>(this T t) where T : Tween
-        {
-            if (t.active) t.isPlaying = true;
-            return t;
-        }
-
         /// <summary>Rewinds to the start values and plays again (no delays are used, so both arguments are moot).</summary>
         public static void Restart(this Tween t, bool includeDelay = true, float changeDelayTo = -1)
         {
