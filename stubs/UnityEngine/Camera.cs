@@ -11,7 +11,6 @@ namespace UnityEngine
         public float nearClipPlane = 0.3f;
         public float farClipPlane = 1000f;
         public int cullingMask = -1;
-        public float depth;
         public RenderTexture targetTexture;
 
         /// <summary>The first enabled camera on an active object tagged "MainCamera".</summary>

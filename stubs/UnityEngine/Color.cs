@@ -18,8 +18,6 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public Color(float r, float g, float b) : this(r, g, b, 1f) { }
-
         public static Color white => new Color(1, 1, 1, 1);
 
         /// <summary>Interpolates with t clamped to [0, 1].</summary>

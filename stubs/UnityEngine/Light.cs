@@ -3,10 +3,8 @@ namespace UnityEngine
 {
     public enum LightType
     {
-        Spot,
         Directional,
         Point,
-        Area,
     }
 
     public class Light : Behaviour

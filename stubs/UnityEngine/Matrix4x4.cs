@@ -24,8 +24,6 @@ namespace UnityEngine
         /// <summary>The elements; a default matrix is all zeros, as in Unity.</summary>
         private float[] e => m ?? new float[16];
 
-        public float this[int row, int column] => e[row * 4 + column];
-
         /// <summary>The inverse by Gauss-Jordan elimination; a singular matrix gives the zero matrix.</summary>
         public Matrix4x4 inverse
         {

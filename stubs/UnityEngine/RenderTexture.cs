@@ -3,7 +3,6 @@ namespace UnityEngine
 {
     public enum RenderTextureFormat
     {
-        Default,
         DefaultHDR,
     }
 
@@ -11,13 +10,11 @@ namespace UnityEngine
     {
         public int width;
         public int height;
-        public int depth;
 
         public RenderTexture(int width, int height, int depth)
         {
             this.width = width;
             this.height = height;
-            this.depth = depth;
         }
     }
 }
