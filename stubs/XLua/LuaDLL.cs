@@ -55,27 +55,21 @@ namespace XLua.LuaDLL
         public static bool xlua_is_eq_str(IntPtr L, int idx, string s) => S(L).Type(idx) == LuaType.String && lua_tostring(L, idx) == s;
 
         /// <summary>With the key on top: replaces it by t[key] (metamethods run under pcall); 0 on success.</summary>
-        public static int xlua_pgettable(IntPtr L, int idx)
-        {
-            var l = S(L);
-            idx = l.AbsIndex(idx);
-            ObjectTranslatorPool.Instance.Find(L).PushHelper(l, "pget");
-            l.Insert(-2);
-            l.PushCopy(idx);
-            l.Insert(-2);
-            return (int)l.PCall(2, 1, 0);
-        }
+        public static int xlua_pgettable(IntPtr L, int idx) => CallHelper(L, idx, "pget", 2, 1);
 
         /// <summary>With key and value on top: t[key] = value (metamethods run under pcall), both popped; 0 on success.</summary>
-        public static int xlua_psettable(IntPtr L, int idx)
+        public static int xlua_psettable(IntPtr L, int idx) => CallHelper(L, idx, "pset", 3, 0);
+
+        /// <summary>Calls the Lua helper with the table at idx and the nArgs - 1 values on top, under pcall.</summary>
+        static int CallHelper(IntPtr L, int idx, string helper, int nArgs, int nResults)
         {
             var l = S(L);
             idx = l.AbsIndex(idx);
-            ObjectTranslatorPool.Instance.Find(L).PushHelper(l, "pset");
-            l.Insert(-3);
+            ObjectTranslatorPool.Instance.Find(L).PushHelper(l, helper);
+            l.Insert(-nArgs);
             l.PushCopy(idx);
-            l.Insert(-3);
-            return (int)l.PCall(3, 0, 0);
+            l.Insert(-nArgs);
+            return (int)l.PCall(nArgs, nResults, 0);
         }
 
         public static int load_error_func(IntPtr L, int reference)
