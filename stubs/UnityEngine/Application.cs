@@ -15,14 +15,10 @@ namespace UnityEngine
 
     public static class Application
     {
-        private static string dataPathValue, persistentDataPathValue, streamingAssetsPathValue;
+        private static string persistentDataPathValue, streamingAssetsPathValue;
 
-        /// <summary>Settable in the stand-in; defaults to "Assets" under the working directory.</summary>
-        public static string dataPath
-        {
-            get => dataPathValue ?? Path.Combine(Directory.GetCurrentDirectory(), "Assets");
-            set => dataPathValue = value;
-        }
+        /// <summary>"Assets" under the working directory.</summary>
+        public static string dataPath => Path.Combine(Directory.GetCurrentDirectory(), "Assets");
 
         /// <summary>Settable in the stand-in; defaults to "PersistentData" under the working directory.</summary>
         public static string persistentDataPath

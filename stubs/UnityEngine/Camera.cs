@@ -3,8 +3,6 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        [SerializeField] private float aspectValue;
-
         public bool orthographic;
         public float orthographicSize = 5f;
         public float fieldOfView = 60f;
@@ -28,12 +26,8 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Width over height; follows the Screen until it is set.</summary>
-        public float aspect
-        {
-            get => aspectValue > 0 ? aspectValue : (float)pixelWidth / pixelHeight;
-            set => aspectValue = value;
-        }
+        /// <summary>The Screen's width over its height.</summary>
+        public float aspect => (float)pixelWidth / pixelHeight;
 
         public int pixelWidth => Screen.width;
 

@@ -3,18 +3,15 @@ namespace UnityEngine
 {
     public struct Ray
     {
-        private Vector3 originValue;
-        private Vector3 directionValue;
-
         public Ray(Vector3 origin, Vector3 direction)
         {
-            originValue = origin;
-            directionValue = direction.normalized;
+            this.origin = origin;
+            this.direction = direction.normalized;
         }
 
-        public Vector3 origin { get => originValue; set => originValue = value; }
-        public Vector3 direction { get => directionValue; set => directionValue = value.normalized; }
+        public Vector3 origin { get; }
+        public Vector3 direction { get; }
 
-        public Vector3 GetPoint(float distance) => originValue + directionValue * distance;
+        public Vector3 GetPoint(float distance) => origin + direction * distance;
     }
 }
