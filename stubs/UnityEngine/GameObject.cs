@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.GameObject: components, active state, layer, Find.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -104,15 +105,7 @@ namespace UnityEngine
             return component != null;
         }
 
-        public T[] GetComponents<T>()
-        {
-            var list = new List<T>();
-            foreach (var c in components)
-            {
-                if (c is T t) list.Add(t);
-            }
-            return list.ToArray();
-        }
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
@@ -131,10 +124,7 @@ namespace UnityEngine
         private void CollectInChildren<T>(List<T> list, bool includeInactive)
         {
             if (!includeInactive && !activeInHierarchy) return;
-            foreach (var c in components)
-            {
-                if (c is T t) list.Add(t);
-            }
+            list.AddRange(components.OfType<T>());
             foreach (var child in transform.children)
             {
                 child.gameObject.CollectInChildren(list, includeInactive);

@@ -8,12 +8,10 @@ namespace UnityEngine
 {
     public class Object
     {
-        private string objectName = "";
-
         /// <summary>Set when the object is destroyed; it then compares equal to null.</summary>
         internal bool destroyed;
 
-        public virtual string name { get => objectName; set => objectName = value; }
+        public virtual string name { get; set; } = "";
 
         public static implicit operator bool(Object o) => !IsNull(o);
 

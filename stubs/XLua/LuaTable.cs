@@ -15,8 +15,8 @@ namespace XLua
             var l = Push(key);
             try
             {
-                object o = luaEnv.translator.GetObject(luaEnv.L, -1, typeof(T));
-                return o == null ? default : (T)o;
+                luaEnv.translator.Get(luaEnv.L, -1, out T v);
+                return v;
             }
             finally
             {
