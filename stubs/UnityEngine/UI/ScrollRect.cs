@@ -11,11 +11,10 @@ namespace UnityEngine.UI
         public RectTransform content;
         public RectTransform viewport;
 
-        private readonly ScrollRectEvent onValueChangedEvent = new ScrollRectEvent();
         private Vector3 lastPosition;
         private Vector2 lastSize;
 
-        public ScrollRectEvent onValueChanged => onValueChangedEvent;
+        public ScrollRectEvent onValueChanged { get; } = new ScrollRectEvent();
 
         private RectTransform ViewRect => viewport != null ? viewport : (RectTransform)transform;
 
@@ -59,7 +58,7 @@ namespace UnityEngine.UI
             if (content == null || (content.localPosition == lastPosition && content.rect.size == lastSize)) return;
             lastPosition = content.localPosition;
             lastSize = content.rect.size;
-            onValueChangedEvent.Invoke(new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition));
+            onValueChanged.Invoke(new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition));
         }
     }
 }
