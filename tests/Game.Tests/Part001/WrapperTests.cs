@@ -112,13 +112,6 @@ namespace Game.Tests.Part001
             Assert.Equal("Bgm", lua.LuaEnv.Global.Get<string>("ended"));
         }
 
-        class Hover : InOutPresentation
-        {
-            public Hover(BaseInOut inOut) : base(inOut)
-            {
-            }
-        }
-
         [Fact]
         public void LuaCallsTheUITypesAndThePresentationInterfacesOnCSharpObjects()
         {
@@ -127,7 +120,7 @@ namespace Game.Tests.Part001
             var image = rt.gameObject.AddComponent<Image>();
             var button = rt.gameObject.AddComponent<BaseButton>();
             var deactive = new Material(image.material);
-            var hover = new Hover(rt.gameObject.AddComponent<BaseInOut>());
+            var hover = new Part003.PointerTests.HoverLog(rt.gameObject.AddComponent<BaseInOut>(), new List<string>());
             object[] r = Run(lua, @"
                 local hit, press, activity, hover = arg.Item1, arg.Item2, arg.Item3, arg.Item4
                 hit.AlphaValue = 0.25
@@ -145,6 +138,7 @@ namespace Game.Tests.Part001
             Assert.Equal(new object[] { 0.25, 2.0, 1.0, "Button", null }, r);
             Assert.Equal(0.25f, image.alphaHitTestMinimumThreshold);
             Assert.Same(deactive, image.material);
+            Assert.Equal("enter shown", Assert.Single(hover.log));
         }
 
         [Fact]

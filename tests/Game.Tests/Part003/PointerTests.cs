@@ -33,7 +33,7 @@ namespace Game.Tests.Part003
             Assert.Equal(new[] { "begin", "drag (15.00, 7.00, 0.00)", "drop", "end", "list drag" }, log);
         }
 
-        class HoverLog : InOutPresentation
+        internal class HoverLog : InOutPresentation
         {
             public readonly List<string> log;
 
