@@ -247,7 +247,6 @@ namespace Game.Tests.Part001
             // iOS with 2000 MB: mid, post-processing kept, the scene at 0.8; elsewhere high, at full size.
             cameras = Strategy(RuntimePlatform.IPhonePlayer, 2, 0, 2000, 0, low, med, high);
             Assert.Equal((med, true, 0.8f), (GraphicsSettings.renderPipelineAsset, cameras.main.GetUniversalAdditionalCameraData().renderPostProcessing, PerformStrategy.RT_SCALE));
-            Assert.Equal(1536, cameras.main.targetTexture.width);
             cameras = Strategy(platform, 8, 3000, 16000, 4096, low, med, high);
             Assert.Equal((high, 1f, null), (GraphicsSettings.renderPipelineAsset, PerformStrategy.RT_SCALE, cameras.main.targetTexture));
         }

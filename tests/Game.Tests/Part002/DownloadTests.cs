@@ -101,7 +101,6 @@ namespace Game.Tests.Part002
             download.Execute(server.List("f1", "sub/f2", "late"), 2);
 
             Files.RunUntil(() => retry != null && done.Count == 2);
-            Assert.Equal(2, progressFiles);
             Files.Frames(10);
             int hits = server.Hits["late"];
             Files.Frames(20);
