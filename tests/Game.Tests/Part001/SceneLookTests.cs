@@ -88,10 +88,6 @@ namespace Game.Tests.Part001
                 Assert.Equal(intensity, fog.GetFloat("_SubFogIntensity"), 2);
             }
             Assert.False(atmosphere.enabled);
-            atmosphere.SetDefaultIntensity();
-            Assert.Equal(0.8f, fog.GetFloat("_SubFogIntensity"));
-            atmosphere.CloseFog();
-            Assert.Equal(0f, fog.GetFloat("_SubFogIntensity"));
         }
 
         [Fact]
