@@ -4,7 +4,6 @@ using System.Threading;
 using Game.Startup;
 using UnityEngine;
 using XLua;
-using XPEngine;
 using XPEngine.Lua;
 using XPEngine.ProfilerMonitor;
 using Xunit;
@@ -83,9 +82,10 @@ namespace Game.Tests.Part001
             object[] results = Start().DoString(@"
                 local loader = CS.LanreRa.BundleLoader()
                 loader:InitLoader('Launcher')
-                return loader:LoadString('LuaLauncher'), CS.XPEngine.ProfilerMonitor.ProfilerReporter.FormatTitle('GC'), CS.XPEngine.AppConst.HotfixResDir");
+                local effects = CS.SyntaxParser.ParseEffect('fx#Ind,fx2')
+                return loader:LoadString('LuaLauncher'), effects.Count, effects:get_Item(1).name");
             Assert.Contains("function LuaLauncher.Startup(callback)", (string)results[0]);
-            Assert.Equal(new object[] { "<color=white>GC</color>", AppConst.HotfixResDir }, results[1..]);
+            Assert.Equal(new object[] { 2L, "fx2" }, results[1..]);
         }
 
         [Fact]
