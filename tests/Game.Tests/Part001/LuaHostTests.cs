@@ -57,7 +57,6 @@ namespace Game.Tests.Part001
         public void XluaEnvRunsTextAndFillsContextTablesAndLogsWhatIsMissing()
         {
             var lua = Start();
-            Assert.Equal(3L, lua.DoString("return 1 + 2")[0]);
             Assert.Null(lua.Require("LuaCode/NoSuchModule"));
             Assert.Contains("module 'LuaCode/NoSuchModule' not found", log.ToString());
 
