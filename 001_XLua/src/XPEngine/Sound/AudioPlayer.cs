@@ -117,10 +117,10 @@ namespace XPEngine.Sound
         public void StopAllLongAudio()
         {
             // Stops every source but keeps the entries, so each can still be found by identity.
-            foreach (AudioSource source in mLongAudios.Values)
+            mLongAudios.TraversalValue(delegate (AudioSource source)
             {
                 source.Stop();
-            }
+            });
         }
         /// <summary> 停止长音效 </summary>
         public void StopLongAudio(int identity)
