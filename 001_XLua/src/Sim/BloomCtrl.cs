@@ -118,7 +118,10 @@ namespace Sim
 
         private void OnDestroy()
         {
-            Instance = null;
+            if (Instance == this)
+            {
+                Instance = null;
+            }
             // Kill both tweens so they never write into this bloom after the component is gone.
             KillTweener(ref tweenerThreshold);
             KillTweener(ref tweenerIntensity);

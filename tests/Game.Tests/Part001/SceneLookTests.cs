@@ -98,7 +98,10 @@ namespace Game.Tests.Part001
             var go = new GameObject("Global Volume");
             go.AddComponent<Volume>().profile = new VolumeProfile { components = { bloom } };
             var ctrl = go.AddComponent<BloomCtrl>();
-            ctrl.SetIntensity(2);
+            // A second one destroys itself and leaves the first as the instance Lua sets.
+            go.AddComponent<BloomCtrl>();
+            Engine.Tick(0);
+            MapScene.Lua("CS.Sim.BloomCtrl.Instance:SetIntensity(2)");
             ctrl.SetThreshold(0.5f);
             Assert.Equal((2f, 0.5f), (bloom.intensity.value, bloom.threshold.value));
 
