@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace XPEngine
@@ -14,13 +15,31 @@ namespace XPEngine
         /// </summary>
         private class UpdateRunner : MonoBehaviour
         {
-            public Action onUpdate;
-            public Action onLateUpdate;
+            public readonly List<Action> onUpdate = new List<Action>();
+            public readonly List<Action> onLateUpdate = new List<Action>();
 
-            // A multicast delegate is immutable, so a callback may remove itself while being called.
-            private void Update() => onUpdate?.Invoke();
+            private void Update() => Run(onUpdate);
 
-            private void LateUpdate() => onLateUpdate?.Invoke();
+            private void LateUpdate() => Run(onLateUpdate);
+
+            /// <summary>
+            /// Calls the callbacks registered when the frame's call began. A callback removed
+            /// meanwhile leaves a null in its slot, so it is not called later in the frame.
+            /// </summary>
+            private static void Run(List<Action> callbacks)
+            {
+                for (int i = 0, count = callbacks.Count; i < count; i++)
+                {
+                    callbacks[i]?.Invoke();
+                }
+                callbacks.RemoveAll(callback => callback == null);
+            }
+
+            public static void Remove(List<Action> callbacks, Action callback)
+            {
+                int index = callbacks.LastIndexOf(callback);
+                if (index >= 0) callbacks[index] = null;
+            }
         }
 
         private static UpdateRunner runner;
@@ -44,7 +63,7 @@ namespace XPEngine
         /// </summary>
         public static void AddUpdate(Action update)
         {
-            Runner.onUpdate += update;
+            Runner.onUpdate.Add(update);
         }
 
         /// <summary>
@@ -52,7 +71,7 @@ namespace XPEngine
         /// </summary>
         public static void RemoveUpdate(Action update)
         {
-            if (runner != null) runner.onUpdate -= update;
+            if (runner != null) UpdateRunner.Remove(runner.onUpdate, update);
         }
 
         /// <summary>
@@ -60,7 +79,7 @@ namespace XPEngine
         /// </summary>
         public static void AddLateUpdate(Action lateUpdate)
         {
-            Runner.onLateUpdate += lateUpdate;
+            Runner.onLateUpdate.Add(lateUpdate);
         }
 
         /// <summary>
@@ -68,7 +87,7 @@ namespace XPEngine
         /// </summary>
         public static void RemoveLateUpdate(Action lateUpdate)
         {
-            if (runner != null) runner.onLateUpdate -= lateUpdate;
+            if (runner != null) UpdateRunner.Remove(runner.onLateUpdate, lateUpdate);
         }
     }
 }

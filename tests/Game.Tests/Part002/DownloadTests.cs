@@ -88,12 +88,12 @@ namespace Game.Tests.Part002
             var done = new List<string>();
             DownloadTryAgainHandler retry = null;
             int progressFiles = 0;
-            bool completed = false;
+            bool completed = false, reportedAfterCompleted = false;
             var download = Downloader(new DownloadAttri
             {
                 FailFrequency = 1,
                 DownloadCompletedOneFile = data => done.Add(data.FileName),
-                DownloadCompleteProgress = (progress, files, bytes) => progressFiles = Math.Max(progressFiles, files),
+                DownloadCompleteProgress = (progress, files, bytes) => { progressFiles = Math.Max(progressFiles, files); reportedAfterCompleted |= completed; },
                 DownloadMoreThanCount = again => retry = again,
                 DownloadDisconnect = again => retry = again,
                 DownCompleted = () => completed = true,
@@ -112,6 +112,7 @@ namespace Game.Tests.Part002
             Files.RunUntil(() => completed);
             Assert.Equal(new[] { "f1", "late", "sub/f2" }, done.OrderBy(name => name));
             Assert.Equal(3, progressFiles);
+            Assert.False(reportedAfterCompleted);
             Assert.Equal(2, File.ReadAllBytes(Path.Combine(AppConst.HotfixResDir, "sub/f2")).Length);
             Assert.Empty(Directory.GetFiles(AppConst.HotfixResDir, "*.temp", SearchOption.AllDirectories));
             Assert.Subset(File.ReadAllLines(Path.Combine(AppConst.SandboxFile, "Dl")).ToHashSet(), done.ToHashSet());
