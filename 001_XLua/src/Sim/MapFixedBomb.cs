@@ -192,6 +192,7 @@ namespace Sim
             centerTileZ = 0;
             colMaxCnt = 0;
             colResults = new Collider[0];
+            isNeedCheckRange = true;
             ClearMapObjList();
         }
 

@@ -5,6 +5,7 @@ using LanreRa;
 using RaltaRia;
 using Sim;
 using UnityEngine;
+using XLua;
 using Xunit;
 
 namespace Game.Tests.Part001
@@ -317,6 +318,12 @@ namespace Game.Tests.Part001
             Assert.Equal(new[] { plain, plain, plain }, Tints());
             Assert.False(node.gameObject.activeSelf);
 
+            // A preset list is tinted without a scan; a reset brings the scan back.
+            ((LuaFunction)MapScene.Lua("return function(o) near = o end")).Action(near);
+            fixedBomb.InitBomb(MapScene.Table("id = 'b1', range = 3, colMax = 8, interactiveIds = { near }"));
+            Engine.Tick(0.05f);
+            Assert.Equal(new[] { tint, plain, plain }, Tints());
+            fixedBomb.ResetBomb();
             fixedBomb.InitBomb(lua);
             Engine.Tick(0.05f);
             Assert.Equal(tint, far.BuildingMatCtrl.CurMat.HdrColor);
