@@ -59,6 +59,7 @@ namespace Game.Tests.Part001
             var lua = Start();
             Assert.Null(lua.Require("LuaCode/NoSuchModule"));
             Assert.Contains("module 'LuaCode/NoSuchModule' not found", log.ToString());
+            Assert.Equal(true, lua.Require("LuaCode/LuaFramework/Main")?[0]);
 
             var tbl = (LuaTable)lua.DoString("return {}")[0];
             Assert.Same(tbl, lua.DoLuaContext(tbl, "LuaCode/LuaFramework/Main"));

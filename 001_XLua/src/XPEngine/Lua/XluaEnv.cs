@@ -256,7 +256,7 @@ namespace XPEngine.Lua
             object[] result = null;
             try
             {
-                string requireLua = string.Format("require \"{0}\"", luaFile);
+                string requireLua = string.Format("return require \"{0}\"", luaFile);
                 // Script errors are caught and logged inside DoString, which then returns null.
                 result = DoString(requireLua);
             }
