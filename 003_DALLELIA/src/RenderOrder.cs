@@ -169,6 +169,7 @@ namespace DALLELIA
                     RaycastTarget = false;
                     GameObject.DestroyImmediate(component);
                 }
+                ResetRender();
             }
             get
             {
@@ -280,6 +281,12 @@ namespace DALLELIA
                     canvas.sortingOrder = curOrder;
                     canvas.sortingLayerID = SortingLayerID;
                     canvas.sortingLayerName = SortingLayerName;
+                    // The RaycastTarget setter above returns early without a Canvas, so the
+                    // raycaster for a serialized raycastTarget is added here.
+                    if (raycastTarget && base.gameObject.GetComponent<GraphicRaycaster>() == null)
+                    {
+                        base.gameObject.AddComponent<GraphicRaycaster>();
+                    }
                 }
             }
             if (Type == eUIDepthType.AllChild)

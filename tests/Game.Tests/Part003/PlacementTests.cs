@@ -1,5 +1,6 @@
 using DALLELIA;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests.Part003
@@ -37,9 +38,12 @@ namespace Game.Tests.Part003
             group.Add(all);
             Assert.Equal((101, 102, 7), (a.sortingOrder, b.sortingOrder, own.sortingOrder));
 
+            all.RaycastTarget = true;
             all.OverrideSorting = true;
-            all.Order = 3;
             var canvas = panel.GetComponent<Canvas>();
+            Assert.Equal(100, canvas.sortingOrder);
+            Assert.NotNull(panel.GetComponent<GraphicRaycaster>());
+            all.Order = 3;
             Assert.True(canvas.overrideSorting);
             Assert.Equal(103, canvas.sortingOrder);
         }
