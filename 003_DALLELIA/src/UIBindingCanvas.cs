@@ -47,11 +47,13 @@ namespace DALLELIA
         }
 
         /// <summary>
-        /// bindPosition is local to targetGo. Each call creates a new child bind point, so a
-        /// matching DeleteBinding is needed to avoid piling up temporary objects.
+        /// bindPosition is local to targetGo. Returns null if go is missing; otherwise each call
+        /// creates a new child bind point, so a matching DeleteBinding is needed to avoid piling
+        /// up temporary objects.
         /// </summary>
         public UIBinding CreateBinding(GameObject go, GameObject targetGo, Vector3 bindPosition)
         {
+            if (!go) return null;
             var tempBindPoint = CreateTempBindPoint(targetGo);
             tempBindPoint.localPosition = bindPosition;
             // isTemp is set only after CreateBinding returns, which makes DeleteBinding and
@@ -67,6 +69,7 @@ namespace DALLELIA
         /// </summary>
         public UIBinding CreateBindingByWorld(GameObject go, GameObject targetGo, Vector3 worldPosition)
         {
+            if (!go) return null;
             var tempBindPoint = CreateTempBindPoint(targetGo);
             tempBindPoint.position = worldPosition;
             var binding = CreateBinding(go, tempBindPoint);

@@ -70,6 +70,8 @@ namespace Game.Tests.Part003
             var above = bindings.CreateBinding(hpBar, target, new Vector3(0, 1, 0));
             Assert.Equal((Vector2)camera.WorldToScreenPoint(new Vector3(-3, 1, 5)), (Vector2)hpBar.transform.position);
             Assert.Same(above.bindPoint, bindings.FindTempBindingSource(target.transform));
+            Assert.Null(bindings.CreateBinding(null, target, Vector3.zero));
+            Assert.Null(bindings.CreateBindingByWorld(null, target, Vector3.zero));
             bindings.DeleteBinding(above);
             Engine.Tick(0.02f);
             Assert.Equal(0, target.transform.childCount);
