@@ -99,7 +99,17 @@ namespace DALLELIA
         public void Run()
         {
             // Replays from the start even in the middle of a run. The -1 keeps the existing delay.
+            IsRunning = true;
             sequence.Restart(true, -1);
+        }
+
+        void OnDestroy()
+        {
+            // Auto-kill is off, so a sequence that no one-off option killed is killed here.
+            if (sequence != null)
+            {
+                sequence.Kill(false);
+            }
         }
     }
 }
