@@ -73,6 +73,7 @@ namespace DALLELIA
             this.RecycleAll();
 
             this.list = new GameObject[count];
+            this.scrollRect.onValueChanged.RemoveListener(this.OnScrollValueChange);
             this.scrollRect.onValueChanged.AddListener(this.OnScrollValueChange);
 
             //调整物体高度
@@ -117,7 +118,7 @@ namespace DALLELIA
             //使base的top和itme的top对齐，完成自动计算
             if (this.layoutDirection == RecycleScrollLayoutDirection.Horizontal)
             {
-                var pre = rect.xMin;
+                var pre = rect.xMin - this.rectTran.rect.xMin;
                 var t = this.rectTran.rect.width - this.viewportRectInContent.width;
                 // If t is not above zero, the content fits the viewport and there is nothing to
                 // scroll.
