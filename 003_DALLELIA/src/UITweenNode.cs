@@ -25,15 +25,17 @@ namespace DALLELIA
                     TweenNode node = tweens[Index];
                     // The node snaps to start first, so the tween always runs the full
                     // start-to-end distance regardless of where it currently is.
+                    node.tween?.Kill();
                     node.node.anchoredPosition = node.start;
-                    node.node.DOAnchorPos(node.end, node.duration).SetEase(node.ease);
+                    node.tween = node.node.DOAnchorPos(node.end, node.duration).SetEase(node.ease);
                 }
                 else
                 {
                     foreach (var node in tweens)
                     {
+                        node.tween?.Kill();
                         node.node.anchoredPosition = node.start;
-                        node.node.DOAnchorPos(node.end, node.duration).SetEase(node.ease);
+                        node.tween = node.node.DOAnchorPos(node.end, node.duration).SetEase(node.ease);
                     }
                 }
             }
@@ -48,15 +50,17 @@ namespace DALLELIA
                 {
                     TweenNode node = tweens[Index];
                     // This mirrors PlayTweenIn: the node snaps to end, then tweens back to start.
+                    node.tween?.Kill();
                     node.node.anchoredPosition = node.end;
-                    node.node.DOAnchorPos(node.start, node.duration).SetEase(node.ease);
+                    node.tween = node.node.DOAnchorPos(node.start, node.duration).SetEase(node.ease);
                 }
                 else
                 {
                     foreach (var node in tweens)
                     {
+                        node.tween?.Kill();
                         node.node.anchoredPosition = node.end;
-                        node.node.DOAnchorPos(node.start, node.duration).SetEase(node.ease);
+                        node.tween = node.node.DOAnchorPos(node.start, node.duration).SetEase(node.ease);
                     }
 
                 }
@@ -85,6 +89,8 @@ namespace DALLELIA
             public Vector2 start;
             public Vector2 end;
             public float duration;
+            // The tween last played on this entry, killed before the next one starts.
+            internal Tween tween;
         }
     }
 }
