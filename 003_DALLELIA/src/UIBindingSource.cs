@@ -38,7 +38,11 @@ namespace DALLELIA
         public void AddBinding(UIBinding binding)
         {
             // A binding is added to the list only once, but bindPoint is set and Refresh runs on
-            // every call.
+            // every call. A binding still listed in another source leaves that source first.
+            if (binding.bindPoint && binding.bindPoint != this)
+            {
+                binding.bindPoint.RemoveBinding(binding);
+            }
             if (!bindings.Contains(binding))
             {
                 bindings.Add(binding);
