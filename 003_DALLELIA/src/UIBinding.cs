@@ -18,7 +18,7 @@ namespace DALLELIA
         private RectTransform rectTran;
         private Canvas canvas;
         private bool isValid;
-        private Vector3 lastWorldPos;
+        private Vector3 lastWorldPos = Vector3.positiveInfinity;
         protected override void Awake()
         {
             base.Awake();
