@@ -79,6 +79,10 @@ namespace DALLELIA
             base.OnDestroy();
             // Runs after base cleanup so owners can drop their references to this binding.
             this.onDestroy?.Invoke(this);
+            if (this.bindPoint)
+            {
+                this.bindPoint.RemoveBinding(this);
+            }
         }
     }
 }

@@ -76,6 +76,9 @@ namespace Game.Tests.Part003
             Engine.Tick(0.02f);
             Assert.Equal(0, target.transform.childCount);
             Assert.True(hpBar);
+            bindings.CreateBinding(hpBar, target.transform);
+            Object.Destroy(hpBar);
+            Engine.Tick(0.02f);
 
             Assert.Equal(1, bindings.DeleteAllBindings(target.transform));
             Assert.Null(binding.bindPoint);
