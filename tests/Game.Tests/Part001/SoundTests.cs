@@ -81,6 +81,11 @@ namespace Game.Tests.Part001
             player.SetLongAudioVolume(1, 0.3f);
             Engine.Tick(5f);
             Assert.True(loop.isPlaying && click.isPlaying && loop.volume == 0.3f && click.volume != 0.3f);
+            // Playing id 2 again replaces its sound.
+            player.PlayLongAudio("Click", 2, true);
+            Engine.Tick(0);
+            Assert.True(click == null);
+            click = Source("Click");
             player.StopLongAudio(1);
             Assert.True(!loop.isPlaying && click.isPlaying);
             player.StopAllLongAudio();

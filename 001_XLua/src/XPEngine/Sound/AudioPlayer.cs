@@ -88,8 +88,8 @@ namespace XPEngine.Sound
             if (LanreRa.LoaderLocate.BundleLoader.LoadPrefab(path) is GameObject prefab)
             {
                 GameObject gameObject = GameObject.Instantiate(prefab);
-                // Long sounds are never destroyed here; the source stays in mLongAudios after it
-                // stops.
+                // Long sounds are destroyed only when a later call with the same identity replaces
+                // them; the source stays in mLongAudios after it stops.
                 GameObject.DontDestroyOnLoad(gameObject);
                 gameObject.name = gameObject.name.RemoveTailString();
                 gameObject.transform.localPosition = Vector3.zero;
@@ -105,7 +105,9 @@ namespace XPEngine.Sound
                 source.Play();
 
                 // Stored only after loading succeeds, so after a load failure the Stop and volume
-                // calls find nothing. A later call with the same identity replaces this entry.
+                // calls find nothing. A later call with the same identity destroys and replaces this
+                // entry.
+                if (mLongAudios.TryGetValue(identity, out AudioSource old)) GameObject.Destroy(old.gameObject);
                 mLongAudios[identity] = source;
             }
             else
