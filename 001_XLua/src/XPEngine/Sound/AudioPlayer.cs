@@ -88,8 +88,8 @@ namespace XPEngine.Sound
             if (LanreRa.LoaderLocate.BundleLoader.LoadPrefab(path) is GameObject prefab)
             {
                 GameObject gameObject = GameObject.Instantiate(prefab);
-                // Long sounds are destroyed only when a later call with the same identity replaces
-                // them; the source stays in mLongAudios after it stops.
+                // Long sounds are destroyed when they are stopped or replaced by a later call with
+                // the same identity.
                 GameObject.DontDestroyOnLoad(gameObject);
                 gameObject.name = gameObject.name.RemoveTailString();
                 gameObject.transform.localPosition = Vector3.zero;
@@ -118,16 +118,22 @@ namespace XPEngine.Sound
         /// <summary> 停止所有长音乐 </summary>
         public void StopAllLongAudio()
         {
-            // Stops every source but keeps the entries, so each can still be found by identity.
+            // Stops and destroys every source and clears the entries.
             mLongAudios.TraversalValue(delegate (AudioSource source)
             {
                 source.Stop();
+                GameObject.Destroy(source.gameObject);
             });
+            mLongAudios.Clear();
         }
         /// <summary> 停止长音效 </summary>
         public void StopLongAudio(int identity)
         {
-            if (mLongAudios.TryGetValue(identity, out AudioSource source)) source?.Stop();
+            if (mLongAudios.Remove(identity, out AudioSource source))
+            {
+                source.Stop();
+                GameObject.Destroy(source.gameObject);
+            }
         }
         /// <summary> 设置长音效音量 </summary>
         public void SetLongAudioVolume(int identity, float volume)
