@@ -352,9 +352,9 @@ public class EffectPool
             Debuger.LogError("找不到资源" + effName);
         }
         
-        // UI effects are never pooled. The host is called back in every case, with null when the
-        // prefab was not found.
-        if (!isUIEffect)
+        // UI effects and missing prefabs are never pooled. The host is called back in every case,
+        // with null when the prefab was not found.
+        if (!isUIEffect && go != null)
         {
             // A new slot starts taken, because its instance is handed out straight away.
             EffectStatus temp = new EffectStatus(go, false, m_fSlotMaxLife);
