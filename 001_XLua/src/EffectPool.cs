@@ -207,6 +207,9 @@ public class EffectPool
                 return;
             }
         }
+
+        // A pooled name whose instance is in no slot, e.g. a UI instance, is destroyed too.
+        GameObject.Destroy(go);
     }
 
     /// <summary>
