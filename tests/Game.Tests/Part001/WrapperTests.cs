@@ -5,6 +5,7 @@ using LanreRa;
 using QuasaRo;
 using RaltaRia;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using XLua;
 using XPEngine.Lua;
@@ -112,6 +113,19 @@ namespace Game.Tests.Part001
             Assert.Equal("Bgm", lua.LuaEnv.Global.Get<string>("ended"));
         }
 
+        /// <summary>Implements the interfaces explicitly: Lua finds its methods only through the interface wrappers.</summary>
+        class Explicit : IShowHidePresentation, IInOutPresentation, IActivityPresentation
+        {
+            public string log = "";
+            void IUIPresentation.OnUpdatePresentation() { }
+            void IShowHidePresentation.Show() => log += "Show ";
+            void IShowHidePresentation.Hide() => log += "Hide ";
+            void IInOutPresentation.OnEnterPresentation(PointerEventData e) => log += "Enter ";
+            void IInOutPresentation.OnExitPresentation(PointerEventData e) => log += "Exit ";
+            void IActivityPresentation.OnActivePresentation() => log += "Active ";
+            void IActivityPresentation.OnDeactivePresentation() => log += "Deactive";
+        }
+
         [Fact]
         public void LuaCallsTheUITypesAndThePresentationInterfacesOnCSharpObjects()
         {
@@ -121,8 +135,10 @@ namespace Game.Tests.Part001
             var button = rt.gameObject.AddComponent<BaseButton>();
             var deactive = new Material(image.material);
             var hover = new Part003.PointerTests.HoverLog(rt.gameObject.AddComponent<BaseInOut>(), new List<string>());
+            var ex = new Explicit();
             object[] r = Run(lua, @"
-                local hit, press, activity, hover = arg.Item1, arg.Item2, arg.Item3, arg.Item4
+                local hit, press, activity, hover, ex = arg.Item1, arg.Item2, arg.Item3, arg.Item4, arg.Item5
+                ex:Show() ex:Hide() ex:OnEnterPresentation(nil) ex:OnExitPresentation(nil) ex:OnActivePresentation() ex:OnDeactivePresentation()
                 hit.AlphaValue = 0.25
                 press.Scale = CS.UnityEngine.Vector3(2, 2, 2)
                 press:OnDownPresentation(nil)
@@ -134,11 +150,12 @@ namespace Game.Tests.Part001
                 hover.InOut = nil
                 return hit.AlphaValue, down, press.HostTransfrom.localScale.x, host.name, hover.InOut",
                 Tuple.Create(rt.gameObject.AddComponent<ImageAlphaHit>(), new StaticButtonPresentation(button),
-                    new MaterialActivityPresentation(button, null, deactive), hover));
+                    new MaterialActivityPresentation(button, null, deactive), hover, ex));
             Assert.Equal(new object[] { 0.25, 2.0, 1.0, "Button", null }, r);
             Assert.Equal(0.25f, image.alphaHitTestMinimumThreshold);
             Assert.Same(deactive, image.material);
             Assert.Equal("enter shown", Assert.Single(hover.log));
+            Assert.Equal("Show Hide Enter Exit Active Deactive", ex.log);
         }
 
         [Fact]
