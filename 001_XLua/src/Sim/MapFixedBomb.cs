@@ -253,11 +253,12 @@ namespace Sim
 
         private void ClearMapObjList()
         {
-            // The implicit Unity bool skips objects destroyed since they were added.
+            // The implicit Unity bool skips objects destroyed since they were added; an object
+            // without a material controller was never highlighted.
             var activeMapObj = listContainMapObj.Where(o => o);
             foreach (var mapObjectBase1 in activeMapObj)
             {
-                mapObjectBase1.BuildingMatCtrl.ShowNormal();
+                mapObjectBase1.BuildingMatCtrl?.ShowNormal();
             }
 
             listContainMapObj.Clear();

@@ -292,7 +292,11 @@ namespace Game.Tests.Part001
             near.transform.position = new Vector3(6, 0, 5);
             locked.transform.position = new Vector3(5, 0, 6);
             far.transform.position = new Vector3(12, 0, 5);
-            near.CanBomb = far.CanBomb = true;
+            // A bombable object in range without a material controller.
+            var bare = MapScene.Place<MapStaticObject>("Bare", 4, MapDefine.Collection_Layer_Index, 0);
+            bare.transform.position = new Vector3(4, 0, 5);
+            bare.BuildingMatCtrl = null;
+            near.CanBomb = far.CanBomb = bare.CanBomb = true;
             Engine.Tick(0.05f);
             map.MapFogCtrl.OpenFogByRadius(30, new Vector3(10, 0, 7));
 
