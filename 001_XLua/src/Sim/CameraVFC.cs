@@ -69,18 +69,20 @@ namespace Sim
             {
                 interval = 5;
                 // Position must match exactly, but size changes under 0.1 are ignored. The cached
-                // values update even when culling is disabled.
-                if (cameraPos != transCamera.position ||
-                    Mathf.Abs(cameraSize - viewCamera.orthographicSize) > 0.1f)
+                // values update even when culling is disabled. Dynamic objects move on their own,
+                // so they are checked even while the camera stays still.
+                bool cameraMoved = cameraPos != transCamera.position ||
+                    Mathf.Abs(cameraSize - viewCamera.orthographicSize) > 0.1f;
+                if (cameraMoved)
                 {
                     cameraPos = transCamera.position;
                     cameraSize = viewCamera.orthographicSize;
-                    VFCulling();
                 }
+                VFCulling(cameraMoved);
             }
         }
 
-        private void VFCulling()
+        private void VFCulling(bool cameraMoved)
         {
             if (!enableVFC) return;
 
@@ -88,9 +90,12 @@ namespace Sim
             CalcIsoCameraVFPlanes();
 
             //静态物体的遮挡
-            foreach (var kv in mapObjectCtrl.DicId2StaticObj)
+            if (cameraMoved)
             {
-                SetObjsVisible(kv.Value);
+                foreach (var kv in mapObjectCtrl.DicId2StaticObj)
+                {
+                    SetObjsVisible(kv.Value);
+                }
             }
 
             //动态物体遮挡

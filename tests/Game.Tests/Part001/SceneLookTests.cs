@@ -210,7 +210,11 @@ namespace Game.Tests.Part001
             var near = MapObject<MapStaticObject>(1, Vector3.zero).MainRender;
             var far = MapObject<MapDynamicObject>(2, new Vector3(30, 0, 0)).MainRender;
             Engine.Tick(0.02f);
-            Assert.Equal((true, true), (near.enabled, far.enabled));
+            Assert.Equal((true, false), (near.enabled, far.enabled));
+            // With the camera still, a dynamic object moving into view is shown.
+            far.transform.position = new Vector3(10, 0, 0);
+            Part002.Files.Frames(6);
+            Assert.True(far.enabled);
 
             // Checked every sixth frame: seen from x = 20 the view spans x 2.2 to 37.8 (10 units half height at 16:9).
             camera.transform.position = new Vector3(20, 10, 0);
