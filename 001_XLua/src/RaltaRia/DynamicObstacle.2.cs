@@ -30,8 +30,11 @@ namespace RaltaRia
                 return;
             }
 
+            // A later Init (ResetCollider) keeps the last pushed bounds, so the area left behind
+            // is still refreshed.
+            if (!isInit)
+                prevBounds = obsCollider.bounds;
             isInit = true;
-            prevBounds = obsCollider.bounds;
         }
 
         /// <summary>
@@ -52,8 +55,7 @@ namespace RaltaRia
         /// </summary>
         public void ResetCollider()
         {
-            // Init resets prevBounds to the current bounds, so only the current area is refreshed,
-            // not the area before the reset.
+            // Both the area before the reset and the current one are refreshed.
             Init();
             DoUpdateGraphs();
         }

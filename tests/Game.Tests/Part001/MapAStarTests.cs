@@ -49,10 +49,10 @@ namespace Game.Tests.Part001
             Vector3 left = new Vector3(1, 0, 7.5f), right = new Vector3(9, 0, 7.5f);
             Assert.False(astar.CanReachability(left, right));
             door.transform.position += new Vector3(0, 0, 20);
-            door.DoUpdateGraphs();
+            door.ResetCollider();
             Assert.True(astar.CanReachability(left, right));
             door.transform.position -= new Vector3(0, 0, 20);
-            door.ResetCollider();
+            door.DoUpdateGraphs();
             Assert.False(astar.CanReachability(left, right));
             door.gameObject.SetActive(false);
             Assert.True(astar.CanReachability(left, right));
