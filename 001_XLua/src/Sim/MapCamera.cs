@@ -108,6 +108,8 @@ namespace Sim
 			zoomCurrent = depth;
 			mainCamera.orthographicSize = depth;
 			updRealDragSpeed();
+			// The pan limits follow the new zoom, and the position is clamped to them.
+			GetViewRate();
 		}
 		//设置镜头位置
 		public void SetCameraPos(Vector3 pos)

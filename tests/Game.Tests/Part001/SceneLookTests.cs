@@ -173,6 +173,9 @@ namespace Game.Tests.Part001
 
             mapCamera.SetCameraDepth(12);
             Assert.Equal((12f, 12f), (mapCamera.GetCameraDepth(), mapCamera.MainCamera.orthographicSize));
+            // At zoom 12 the bound is 23.
+            mapCamera.DragCamera(new Vector2(-200, -50));
+            Near(new Vector3(23, 10, 23), camera.position);
             mapCamera.SetCameraPos(new Vector3(1, 10, 1));
             Near(new Vector3(1, 10, 1), camera.position);
             // Three quarters of the way from the screen's centre on the ground to the point.
