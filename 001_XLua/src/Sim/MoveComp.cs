@@ -216,7 +216,9 @@ namespace Sim
             }
             else
             {
-                vectorPath = pMovePath.vectorPath;
+                // Copied into this component's own list: the path's list goes back to the pool
+                // when the path is released.
+                vectorPath.AddRange(pMovePath.vectorPath);
             }
         }
         private bool IsLongMove(Vector3 pStartPos,Vector3 pEndPos,float pDistance)
