@@ -54,6 +54,8 @@ namespace Sim
         {
             base.Destroy();
             seeker.pathCallback -= OnCalcPathComplete;
+            if (movePath != null)
+                movePath.Release(this);
         }
 
         public override void OnUpdate()
