@@ -85,6 +85,8 @@ namespace Sim
             if (tile == null)
             {
                 ClearMapObjList();
+                // No tile has x -1, so back on the ground any tile counts as a change.
+                centerTileX = -1;
                 return;
             }
 
