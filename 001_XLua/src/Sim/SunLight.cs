@@ -171,9 +171,11 @@ namespace Sim
             float realPassTime = Time.realtimeSinceStartup - beginSwitchTime;
             float calcInitTime = switchInitTime + realPassTime;
 
-            // The switch ends once the computed time reaches lastTime + switchTime.
+            // The switch ends once the computed time reaches lastTime + switchTime, at the end
+            // values.
             if (calcInitTime >= this.lastTime + switchTime)
             {
+                RefreshLightByTime(this.lastTime + switchTime);
                 this.SwitchEnd();
                 return;
             }
