@@ -60,20 +60,6 @@ namespace UnityEngine
             return current + delta / (float)Math.Sqrt(sqr) * maxDistanceDelta;
         }
 
-        /// <summary>Turns the direction of a towards b and interpolates the length linearly (t clamped).</summary>
-        public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float la = a.magnitude, lb = b.magnitude;
-            if (la < kEpsilon || lb < kEpsilon) return Lerp(a, b, t);
-            Vector3 da = a / la, db = b / lb;
-            float angle = (float)Math.Acos(Mathf.Clamp(Dot(da, db), -1f, 1f)) * Mathf.Rad2Deg;
-            if (angle < 1e-3f) return Lerp(a, b, t);
-            var axis = Cross(da, db);
-            if (axis.sqrMagnitude < kEpsilon * kEpsilon) axis = Math.Abs(da.x) < 0.9f ? Cross(da, right) : Cross(da, up);
-            return Quaternion.AngleAxis(angle * t, axis) * da * (la + (lb - la) * t);
-        }
-
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);

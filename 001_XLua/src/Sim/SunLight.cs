@@ -129,7 +129,7 @@ namespace Sim
                     {
                         float lerpOffFactor = pTime / lightOffTime;
                         pColor = this.curColor;
-                        pRotation = isNight ? this.curRotation : Vector3.Slerp(this.curRotation, this.horizontalRotation, lerpOffFactor);    // 当是夜晚时，不做变化
+                        pRotation = isNight ? this.curRotation : Vector3.Lerp(this.curRotation, this.horizontalRotation, lerpOffFactor);    // 当是夜晚时，不做变化
                         pIntensity = Mathf.Lerp(this.curIntensity, 0, lerpOffFactor);
                         return;
                     }
@@ -151,7 +151,7 @@ namespace Sim
                     // intensity.
                     float lerpRadio = pTime / switchTime;
                     pColor = Color.Lerp(this.curColor, this.nextColor, lerpRadio);
-                    pRotation = Vector3.Slerp(this.curRotation, this.nextRotation, lerpRadio);
+                    pRotation = Vector3.Lerp(this.curRotation, this.nextRotation, lerpRadio);
                     pIntensity = Mathf.Lerp(this.curIntensity, this.nextIntensity, lerpRadio);
                 }
             }
