@@ -185,9 +185,10 @@ namespace QuasaRo
         {
             isComp = true;
 
+            // 两个文件都不存在时，按照空json来处理.
             if (this.svrData == null)
             {
-                this.svrData = this.localData;
+                this.svrData = this.localData ?? new Dictionary<string, DownloadData>();
             }
 
             List<DownloadData> datas = new List<DownloadData>();

@@ -51,6 +51,17 @@ namespace Game.Tests.Part002
             Assert.Equal(new[] { "b", "e" }, Assert.Single(need).Select(data => data.FileName));
             Assert.Equal(70, bytes);
             Assert.Equal("d", Assert.Single(later[1]).FileName);
+
+            // With neither list there is nothing to download, and that result still comes.
+            File.Delete(Path.Combine(AppConst.SandboxDir, AppConst.HotfixFile));
+            File.Delete(Path.Combine(AppConst.DownDir, AppConst.HotfixFile));
+            mediator = ThreadManager.Create<ThreadContrastVerMediator>(false);
+            mediator.SandBoxRes = new List<HashSet<string>>();
+            mediator.CanParseLocal = mediator.CanParseSvr = mediator.CanParseBreakResume = true;
+            mediator.SetNeedDownloadCallBack((total, list) => need.Add(list));
+            mediator.Start();
+            Files.RunUntil(() => need.Count > 1);
+            Assert.Empty(need[1]);
         }
 
         [Fact]
