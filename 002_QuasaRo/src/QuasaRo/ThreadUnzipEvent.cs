@@ -62,8 +62,8 @@ namespace QuasaRo
                     var tarPath = data.tarPath;
                     if (string.IsNullOrEmpty(tarPath))
                     {
-                        // Returning here skips CompOne, so an archive with no target path never
-                        // counts as completed. It is still cleared afterwards.
+                        // Returning here skips CompOne and the clearing below; the next update
+                        // fails on the dropped bytes, and that failure counts and clears it.
                         return;
                     }
 
@@ -133,6 +133,8 @@ namespace QuasaRo
             catch (System.Exception e)
             {
                 ThreadUpdater.LogError(string.Format("解压报错:{0}", e.ToString()));
+                // 解压失败也算处理完一个，否则完成数停住
+                mediator.CompOne();
             }
 
             data = null;

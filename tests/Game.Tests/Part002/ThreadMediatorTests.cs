@@ -77,8 +77,9 @@ namespace Game.Tests.Part002
             long bytes = 0;
             mediator.SetCallBack((f, b) => { files = f; bytes = b; }, n => archives = n);
             mediator.AddData(new UnzipData(zip, plain));
+            mediator.AddData(new UnzipData(new byte[] { 1, 2, 3 }, Path.Combine(AppConst.HotfixResDir, "Bad")));
             mediator.AddData(withHeader);
-            Files.RunUntil(() => archives == 2 && files == 4);
+            Files.RunUntil(() => archives == 3 && files == 4);
             ThreadManager.Remove<ThreadUnzipMediator>();
             Assert.Equal(16, bytes);
             Assert.Equal("hello", File.ReadAllText(Path.Combine(plain, "a.txt")));
