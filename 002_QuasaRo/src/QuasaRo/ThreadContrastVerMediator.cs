@@ -22,7 +22,7 @@ namespace QuasaRo
 
         public Dictionary<string, string> DicBreakResume { get; set; }
 
-        private bool isComp = false;
+        private volatile bool isComp = false;
         private long totalNeedBytes = 0;
         private List<DownloadData> needDownloadData;
 
@@ -71,14 +71,15 @@ namespace QuasaRo
         }
 
         /// <summary>
-        /// Setting isComp here is what releases the callbacks. SetSurp must therefore be called
-        /// before this, or the leftover-data callback receives nulls.
+        /// Setting isComp here is what releases the callbacks, so it is written after the data.
+        /// SetSurp must therefore be called before this, or the leftover-data callback receives
+        /// nulls.
         /// </summary>
         public void SetNeedDownload(long pBytes, List<DownloadData> pAllRes)
         {
-            isComp = true;
             totalNeedBytes = pBytes;
             needDownloadData = pAllRes;
+            isComp = true;
         }
 
         /// <summary>

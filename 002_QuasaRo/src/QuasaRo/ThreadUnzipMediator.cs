@@ -116,8 +116,8 @@ namespace QuasaRo
         /// </summary>
         public void CompOne()
         {
-            HasCompUnzip = true;
             curCompZipNum++;
+            HasCompUnzip = true;
         }
 
         /// <summary>
