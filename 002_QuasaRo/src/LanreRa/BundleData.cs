@@ -110,6 +110,15 @@ namespace LanreRa
         /// </summary>
         public void ClearBundle(bool force = false)
         {
+            //强制时，加载中、被引用、预加载和不可卸载的都要卸载；不可卸载的标记在卸载后恢复
+            HashSet<string> dontUnload = mDontUnload;
+            if (force)
+            {
+                mHostLoading.Clear();
+                mHostPath.Clear();
+                mPreload = null;
+                mDontUnload = new HashSet<string>();
+            }
             // Despite the name, this set collects the bundles that will be unloaded.
             HashSet<string> dontHps = new HashSet<string>();
             Dictionary<string, AssetBundle>.Enumerator eratorBundle = mBundle.GetEnumerator();
@@ -164,6 +173,7 @@ namespace LanreRa
             Resources.UnloadUnusedAssets();
             dontHps = null;
             mPreload = null;
+            mDontUnload = dontUnload;
             GC.Collect();
             GC.WaitForPendingFinalizers();
             mLoader?.PrintLog();

@@ -37,6 +37,12 @@ namespace Game.Tests.Part002
             hero = loader.LoadPrefab("hero");
             loader.Clear();
             Assert.True(hero == null);
+
+            // A forced clear unloads a bundle kept from unloading too.
+            hero = loader.LoadPrefab("hero");
+            loader.SetDontUnloadAsset("hero");
+            loader.Clear(true);
+            Assert.True(hero == null);
         }
 
         [Fact]
