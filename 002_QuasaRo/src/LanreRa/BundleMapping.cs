@@ -56,8 +56,9 @@ namespace LanreRa
             {
                 InitMapping();
             }
-            // An unmapped name gives null, not an empty string; callers check with IsNullOrEmpty.
-            mMapping.TryGetValue(assetName, out bundlePath);
+            // An unmapped name gives null, and an unreadable mapping an empty string; callers check
+            // with IsNullOrEmpty.
+            mMapping?.TryGetValue(assetName, out bundlePath);
             return bundlePath;
         }
         /// <summary>
@@ -70,7 +71,7 @@ namespace LanreRa
             {
                 InitDependenc();
             }
-            mDependenc.TryGetValue(bundleName, out relyBundles);
+            mDependenc?.TryGetValue(bundleName, out relyBundles);
             return relyBundles;
         }
         public List<string> GetAllDependences(string bundleName)

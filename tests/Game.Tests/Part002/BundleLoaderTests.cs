@@ -43,6 +43,11 @@ namespace Game.Tests.Part002
             loader.SetDontUnloadAsset("hero");
             loader.Clear(true);
             Assert.True(hero == null);
+
+            // A module whose index bundles are missing has no assets and no dependencies.
+            var none = LoaderLocate.GetBundleLoader("No");
+            Assert.Null(none.LoadPrefab("hero"));
+            Assert.Null(none.LoadBundle("No/main"));
         }
 
         [Fact]
