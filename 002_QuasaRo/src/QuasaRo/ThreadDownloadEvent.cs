@@ -116,6 +116,7 @@ namespace QuasaRo
             this.threadState = ThreadDownloadEvent.eThreadState.Downloading;
 
             this.limitBytes = this.mediator.LimitBytes;
+            this.limitRangeBytes = 0;
 
             // 为防止下载出问题
             // 所有下载的文件名后面都带上了一个 “.temp”，
@@ -183,6 +184,7 @@ namespace QuasaRo
         private void DownloadProgressChangedEventHandler(object sender, DownloadProgressChangedEventArgs e)
         {
             long actualAddBytes = e.BytesReceived - this.limitRangeBytes;
+            this.limitRangeBytes = e.BytesReceived;
             if (actualAddBytes > 0)
             {
                 this.timeoutCheck.AddBytes(actualAddBytes);
@@ -194,8 +196,6 @@ namespace QuasaRo
 
             if (this.limitBytes > 0)
             {
-                this.limitRangeBytes = e.BytesReceived;
-
                 this.accRangeBytes += actualAddBytes;
                 int ms = GetRangeTimeMs(this.limitTime, DateTime.Now);
                 if (ms < 1000 && this.accRangeBytes > this.limitBytes)
