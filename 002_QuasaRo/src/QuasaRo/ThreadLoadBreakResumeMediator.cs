@@ -32,7 +32,10 @@ namespace QuasaRo
         public override void Stop()
         {
             // Clears only the pending queue. Finished results not yet delivered are kept.
-            queWaitParse.Clear();
+            lock (lockWaitObject)
+            {
+                queWaitParse.Clear();
+            }
             base.Stop();
         }
 

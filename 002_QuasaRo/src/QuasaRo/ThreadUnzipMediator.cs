@@ -46,11 +46,15 @@ namespace QuasaRo
 
         public override void Stop()
         {
-            queWait.Clear();
+            lock (lockObject)
+            {
+                queWait.Clear();
+                hasCompUnzip = false;
+            }
             actionProgress = null;
             actionComp = null;
-            // comBytes is not reset here, so byte progress carries over past Stop.
             compFileCount = 0;
+            comBytes = 0;
             curCompZipNum = 0;
             base.Stop();
         }
