@@ -43,7 +43,7 @@ namespace QuasaRo
         private long downloadBytes = 0;
 
         // 总字节. 
-        private long totalBytes = 1;
+        private long totalBytes = 0;
 
         // 所有的文件数,
         private int totalFileCount = 0;
