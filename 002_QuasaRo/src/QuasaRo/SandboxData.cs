@@ -152,7 +152,7 @@ namespace QuasaRo
                 using (FileStream fs = File.OpenWrite(this.filePath))
                 {
                     fs.Position = fs.Length;
-                    byte[] bytes = Encoding.Default.GetBytes(content);
+                    byte[] bytes = Encoding.UTF8.GetBytes(content);
                     fs.Write(bytes, 0, bytes.Length);
                     fs.Flush();
                     fs.Close();
