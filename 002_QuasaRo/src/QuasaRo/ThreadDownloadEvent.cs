@@ -222,12 +222,8 @@ namespace QuasaRo
 
         private int GetRangeTimeMs(DateTime lastTime, DateTime curTime)
         {
-            if (lastTime.Second == curTime.Second)
-            {
-                return curTime.Millisecond - lastTime.Millisecond;
-            }
-
-            return 1000 - lastTime.Millisecond + curTime.Millisecond;
+            // 本地时间往回调时，间隔按0算
+            return Math.Max(0, (int)(curTime - lastTime).TotalMilliseconds);
         }
 
         private void CompletedEventHandler(object sender, AsyncCompletedEventArgs e)
