@@ -342,10 +342,12 @@ namespace QuasaRo
         {
             this.timeoutCheck.ResetTimeout();
 
-            if (this.webClient != null)
+            // 完成回调可能在别的线程同时置空这两个字段
+            WebClientEx client = this.webClient;
+            if (client != null)
             {
-                ThreadUpdater.WriteLogFile(string.Format("    手动Timeout:{0}", this.downloadData.UrlPath));
-                this.webClient.CancelAsync();
+                ThreadUpdater.WriteLogFile(string.Format("    手动Timeout:{0}", this.downloadData?.UrlPath));
+                client.CancelAsync();
             }
         }
     }
