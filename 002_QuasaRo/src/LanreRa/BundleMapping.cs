@@ -109,8 +109,14 @@ namespace LanreRa
                     {
                         bundle = AssetBundle.LoadFromFile(path);
                     }
-                    text = bundle.LoadAsset<TextAsset>(fileName).text;
-                    bundle.Unload(true);
+                    try
+                    {
+                        text = bundle.LoadAsset<TextAsset>(fileName).text;
+                    }
+                    finally
+                    {
+                        bundle?.Unload(true);
+                    }
                 }
                 else
                 {
