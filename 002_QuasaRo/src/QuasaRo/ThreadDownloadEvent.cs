@@ -12,7 +12,7 @@ namespace QuasaRo
         // 下载的文件名后缀
         public const string TEMP_DOWN_NAME = ".temp";
 
-        private ThreadDownloadEvent.eThreadState threadState = ThreadDownloadEvent.eThreadState.None;
+        private volatile ThreadDownloadEvent.eThreadState threadState = ThreadDownloadEvent.eThreadState.None;
 
         private WebClientEx webClient = null;
 
@@ -329,13 +329,14 @@ namespace QuasaRo
         {
             this.timeoutCheck.ResetTimeout();
 
-            this.threadState = ThreadDownloadEvent.eThreadState.None;
             this.downloadData = null;
             if (this.webClient != null)
             {
                 this.webClient.Dispose();
                 this.webClient = null;
             }
+            // 最后才置为空闲，否则线程可能已开始下一个下载，它的数据和webClient又被置空
+            this.threadState = ThreadDownloadEvent.eThreadState.None;
         }
 
         private void Timeout()
