@@ -99,23 +99,11 @@ namespace QuasaRo
         private void CheckWorking()
         {
             // 主要是与线程中 并发 时的判断是否为空的情况.
-            // 比如 线程中刚取出一个元素(即队列中已经为空了), 但这个元素还没解析完
-            // 如果直接判断线程中是否还在处理的话会返回 false
+            // 比如 线程刚下载完一个文件, 它先放入完成队列再置为空闲
+            // 所以先判断线程, 最后判断 完成队列, 刚下载完的文件不会漏掉
 
-            // 所以先判断 完成队列 中还有没有数据
+            // 先判断 等待队列 中还有没有数据
             bool hasData = false;
-            lock (this.lockCompDataObject)
-            {
-                hasData = this.queCompData.Count > 0;
-            }
-
-            if (hasData)
-            {
-                this.statisticalProgress.IsThreadWorking = true;
-                return;
-            }
-
-            // 再判断 等待队列 中还有没有数据
             lock (this.lockWaitDataObject)
             {
                 hasData = this.queData.Count > 0;
@@ -145,6 +133,17 @@ namespace QuasaRo
             {
                 // listEvent is changed
                 this.statisticalProgress.IsThreadWorking = false;
+            }
+
+            // 最后判断 完成队列 中还有没有数据
+            lock (this.lockCompDataObject)
+            {
+                hasData = this.queCompData.Count > 0;
+            }
+
+            if (hasData)
+            {
+                this.statisticalProgress.IsThreadWorking = true;
             }
         }
 
