@@ -193,7 +193,7 @@ namespace Game.Tests.Part001
         }
 
         [Fact]
-        public void TheTimeReferenceEnumsByNameAndByCastFrom()
+        public void TheEnumWrappersByNameAndByCastFrom()
         {
             object[] r = LuaHostTests.Start().DoString(@"
                 local N = CS.XPEngine.Network
