@@ -30,18 +30,18 @@ namespace Sim
             // An exception ends this frame's pass and is logged; the next frame starts over.
             try
             {
-                foreach (var dotTimer in m_EffectPool.GetAllEffect())
+                foreach (var effectStatus in m_EffectPool.GetAllEffect())
                 {
-                    if (    dotTimer != null&&
-                            !dotTimer.isFree)
+                    if (    effectStatus != null&&
+                            !effectStatus.isFree)
                     {
-                        var info = dotTimer.EffectDetail;
+                        var info = effectStatus.EffectDetail;
                         if (info == null)
                         {
                             continue;
                         }
 
-                        GameObject eff = dotTimer.eff;
+                        GameObject eff = effectStatus.eff;
                         // Three placements: attached to a bone, bounding (a beam to a target, or
                         // following the owner without one), or left where it was placed.
                         if (info.Owner != null)
@@ -125,33 +125,33 @@ namespace Sim
                                 }
                                 else
                                 {
-                                    var ret2 = info.Owner.transform.rotation;
+                                    var ownerRot = info.Owner.transform.rotation;
                                     if (!info.isRot)
                                     {
-                                        ret2 = Quaternion.identity;
+                                        ownerRot = Quaternion.identity;
                                     }
 
-                                    eff.transform.localRotation = ret2 * info.rotation;
+                                    eff.transform.localRotation = ownerRot * info.rotation;
 
-                                    var ret3 = info.Owner.transform.localScale;
+                                    var ownerScale = info.Owner.transform.localScale;
                                     if (!info.isScale)
                                     {
-                                        ret3 = Vector3.one;
+                                        ownerScale = Vector3.one;
                                     }
 
-                                    eff.transform.localScale = UnityExtend.mul(ret3, info.scale);
+                                    eff.transform.localScale = UnityExtend.mul(ownerScale, info.scale);
                                 }
 
 
 
                                 // Runs for both the beam and the no-target case.
-                                Vector3 ret1 = info.Owner.transform.position;
+                                Vector3 ownerPos = info.Owner.transform.position;
                                 if (!info.isMove)
                                 {
-                                    ret1 = Vector3.zero;
+                                    ownerPos = Vector3.zero;
                                 }
 
-                                eff.transform.localPosition = ret1 + info.position;
+                                eff.transform.localPosition = ownerPos + info.position;
                             }
                         }
                         else
@@ -160,7 +160,7 @@ namespace Sim
                             // independent.
                             if (!info.isIndependant)
                             {
-                                DestroyEffect(dotTimer);
+                                DestroyEffect(effectStatus);
                             }
                         }
                     }
@@ -365,21 +365,21 @@ namespace Sim
                 pos = Vector3.zero;
             }
 
-            Quaternion ret1 = info.owner.transform.rotation;
+            Quaternion ownerRot = info.owner.transform.rotation;
             if (!info.isRot)
             {
-                ret1 = Quaternion.identity;
+                ownerRot = Quaternion.identity;
             }
 
-            Vector3 ret2 = info.owner.transform.localScale;
+            Vector3 ownerScale = info.owner.transform.localScale;
             if (!info.isScale)
             {
-                ret2 = Vector3.one;
+                ownerScale = Vector3.one;
             }
 
             eff.transform.localPosition = pos + position;
-            eff.transform.localRotation = ret1 * rotation;
-            eff.transform.localScale = UnityExtend.mul(ret2, scale);
+            eff.transform.localRotation = ownerRot * rotation;
+            eff.transform.localScale = UnityExtend.mul(ownerScale, scale);
 
             // UI effects keep their own layer; others are moved to TransparentFX.
             if (!isUIEffect)
