@@ -187,16 +187,16 @@ namespace Sim
         /// <summary>
         /// Cached so each stagger does not allocate a new wait.
         /// </summary>
-        WaitForSeconds delay1 = new WaitForSeconds(1.1f);
+        WaitForSeconds recoverDelay = new WaitForSeconds(1.1f);
         IEnumerator recoverState(EnemyState state)
         {
-            yield return delay1;
+            yield return recoverDelay;
             stateController.SwitchState(state);
         }
-        WaitForSeconds delay2 = new WaitForSeconds(2f);
+        WaitForSeconds fadeDelay = new WaitForSeconds(2f);
         IEnumerator EnemyFade()
         {
-            yield return delay2;
+            yield return fadeDelay;
             Destroy(gameObject);
         }
     }

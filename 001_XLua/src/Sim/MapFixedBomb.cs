@@ -258,9 +258,9 @@ namespace Sim
             // The implicit Unity bool skips objects destroyed since they were added; an object
             // without a material controller was never highlighted.
             var activeMapObj = listContainMapObj.Where(o => o);
-            foreach (var mapObjectBase1 in activeMapObj)
+            foreach (var mapObj in activeMapObj)
             {
-                mapObjectBase1.BuildingMatCtrl?.ShowNormal();
+                mapObj.BuildingMatCtrl?.ShowNormal();
             }
 
             listContainMapObj.Clear();
