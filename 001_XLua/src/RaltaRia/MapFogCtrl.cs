@@ -40,14 +40,14 @@ namespace RaltaRia
         /// <summary>
         /// 初始化: everything fogged
         /// </summary>
-        public void Init(int _w, int _h, MapDefine.FogExtend _type)
+        public void Init(int _w, int _h, MapDefine.FogExtend _fogExtend)
         {
             mapW = _w;
             mapH = _h;
-            fogExtend = _type;
-            tile2FogOffset = new Vector2Int(_type.lw_out + _type.lw, _type.bh_out + _type.bh);
-            FogTexSizeW = tile2FogOffset.x + _w + _type.rw + _type.rw_out;
-            FogTexSizeH = tile2FogOffset.y + _h + _type.th + _type.th_out;
+            fogExtend = _fogExtend;
+            tile2FogOffset = new Vector2Int(_fogExtend.lw_out + _fogExtend.lw, _fogExtend.bh_out + _fogExtend.bh);
+            FogTexSizeW = tile2FogOffset.x + _w + _fogExtend.rw + _fogExtend.rw_out;
+            FogTexSizeH = tile2FogOffset.y + _h + _fogExtend.th + _fogExtend.th_out;
             if (!mapFog)
             {
                 mapFog = MapFog.New(transform);
@@ -157,9 +157,9 @@ namespace RaltaRia
         /// <summary>
         /// 子雾强度
         /// </summary>
-        public void SetSubFogSwitch(float _ass)
+        public void SetSubFogSwitch(float _intensity)
         {
-            mapFog.FogMat.SetFloat("_SubFogIntensity", _ass);
+            mapFog.FogMat.SetFloat("_SubFogIntensity", _intensity);
         }
 
         public void SetSubFogColor(Color _color)
@@ -167,27 +167,27 @@ namespace RaltaRia
             mapFog.FogMat.SetColor("_SubFogColor", _color);
         }
 
-        public void SetSubFogTop(float _ass)
+        public void SetSubFogTop(float _top)
         {
-            mapFog.FogMat.SetFloat("_SubFogTop", _ass);
+            mapFog.FogMat.SetFloat("_SubFogTop", _top);
         }
 
         /// <summary>
         /// 格子坐标转迷雾坐标; false outside the fog
         /// </summary>
-        public bool TilePos2FogPos(int _mapX, int _mapZ, ref Vector2Int _world2FogPos)
+        public bool TilePos2FogPos(int _mapX, int _mapZ, ref Vector2Int _fogPos)
         {
-            _world2FogPos = new Vector2Int(_mapX + tile2FogOffset.x, _mapZ + tile2FogOffset.y);
-            return _world2FogPos.x >= 0 && _world2FogPos.y >= 0 && _world2FogPos.x < FogTexSizeW && _world2FogPos.y < FogTexSizeH;
+            _fogPos = new Vector2Int(_mapX + tile2FogOffset.x, _mapZ + tile2FogOffset.y);
+            return _fogPos.x >= 0 && _fogPos.y >= 0 && _fogPos.x < FogTexSizeW && _fogPos.y < FogTexSizeH;
         }
 
         /// <summary>
         /// 迷雾坐标转格子坐标; false outside the map
         /// </summary>
-        public bool FogPos2TilePos(int nX, int nY, ref Vector2Int clientPos2World)
+        public bool FogPos2TilePos(int nX, int nY, ref Vector2Int tilePos)
         {
-            clientPos2World = new Vector2Int(nX - tile2FogOffset.x, nY - tile2FogOffset.y);
-            return clientPos2World.x >= 0 && clientPos2World.y >= 0 && clientPos2World.x < mapW && clientPos2World.y < mapH;
+            tilePos = new Vector2Int(nX - tile2FogOffset.x, nY - tile2FogOffset.y);
+            return tilePos.x >= 0 && tilePos.y >= 0 && tilePos.x < mapW && tilePos.y < mapH;
         }
 
         public bool WorldPos2FogPos(float worldPosX, float worldPosZ, ref Vector2Int worldPosToFogPos)

@@ -139,9 +139,9 @@ namespace XLua.CSObjectWrap
                     // a bad size or id reaches Init silently.
                     int _w = LuaAPI.xlua_tointeger(L, 2);
                     int _h = LuaAPI.xlua_tointeger(L, 3);
-                    RaltaRia.MapDefine.FogExtend _type;translator.Get(L, 4, out _type);
+                    RaltaRia.MapDefine.FogExtend _fogExtend;translator.Get(L, 4, out _fogExtend);
                     
-                    gen_to_be_invoked.Init( _w, _h, _type );
+                    gen_to_be_invoked.Init( _w, _h, _fogExtend );
                     
                     
                     
@@ -317,10 +317,10 @@ namespace XLua.CSObjectWrap
             
             
             {
-                    int _time = LuaAPI.xlua_tointeger(L, 2);
+                    int _radius = LuaAPI.xlua_tointeger(L, 2);
                     UnityEngine.Vector3 _pos;translator.Get(L, 3, out _pos);
                     
-                    gen_to_be_invoked.OpenFogByRadius( _time, _pos );
+                    gen_to_be_invoked.OpenFogByRadius( _radius, _pos );
                     
                     
                     
@@ -437,9 +437,9 @@ namespace XLua.CSObjectWrap
             
                 // The argument is read as a number, not a boolean. A Lua true or false here reads
                 // as 0.
-                float _ass = (float)LuaAPI.lua_tonumber(L, 2);
+                float _intensity = (float)LuaAPI.lua_tonumber(L, 2);
                 
-                gen_to_be_invoked.SetSubFogSwitch( _ass );
+                gen_to_be_invoked.SetSubFogSwitch( _intensity );
                 
                 
                 
@@ -492,9 +492,9 @@ namespace XLua.CSObjectWrap
             
                 // The argument is read as a number and narrowed to float, so precision beyond
                 // float is lost.
-                float _ass = (float)LuaAPI.lua_tonumber(L, 2);
+                float _top = (float)LuaAPI.lua_tonumber(L, 2);
                 
-                gen_to_be_invoked.SetSubFogTop( _ass );
+                gen_to_be_invoked.SetSubFogTop( _top );
                 
                 
                 
@@ -520,15 +520,15 @@ namespace XLua.CSObjectWrap
                     int _mapZ = LuaAPI.xlua_tointeger(L, 3);
                     // The Vector2Int is an in/out argument. Scripts must still pass one at
                     // position 4, because its value seeds the ref parameter.
-                    UnityEngine.Vector2Int _world2FogPos;translator.Get(L, 4, out _world2FogPos);
+                    UnityEngine.Vector2Int _fogPos;translator.Get(L, 4, out _fogPos);
                     
-                    bool gen_ret = gen_to_be_invoked.TilePos2FogPos( _mapX, _mapZ, ref _world2FogPos );
+                    bool gen_ret = gen_to_be_invoked.TilePos2FogPos( _mapX, _mapZ, ref _fogPos );
                     // There are two results: the success flag first, then the converted position.
                     LuaAPI.lua_pushboolean(L, gen_ret);
                         // The pushed copy is the second return value. Update then writes the same
                         // value back into the argument the script passed, so both hold the result.
-                        translator.Push(L, _world2FogPos);
-                    translator.Update(L, 4, _world2FogPos);
+                        translator.Push(L, _fogPos);
+                    translator.Update(L, 4, _fogPos);
                     
                     
                     // Two values are returned because of the bool result plus the ref parameter.
@@ -562,14 +562,14 @@ namespace XLua.CSObjectWrap
                     int nY = LuaAPI.xlua_tointeger(L, 3);
                     // This is in/out like TilePos2FogPos: the value passed at position 4 is
                     // overwritten with the result.
-                    UnityEngine.Vector2Int clientPos2World;translator.Get(L, 4, out clientPos2World);
+                    UnityEngine.Vector2Int tilePos;translator.Get(L, 4, out tilePos);
                     
-                    bool gen_ret = gen_to_be_invoked.FogPos2TilePos( nX, nY, ref clientPos2World );
+                    bool gen_ret = gen_to_be_invoked.FogPos2TilePos( nX, nY, ref tilePos );
                     LuaAPI.lua_pushboolean(L, gen_ret);
                         // The script gets the position both as the second return value and in the
                         // argument it passed.
-                        translator.Push(L, clientPos2World);
-                    translator.Update(L, 4, clientPos2World);
+                        translator.Push(L, tilePos);
+                    translator.Update(L, 4, tilePos);
                     
                     
                     return 2;
