@@ -104,13 +104,13 @@ namespace XLua.CSObjectWrap
                 int paramCount = LuaAPI.lua_gettop(L);
 
                 // Argument 3 must be a Lua boolean. A two-argument call uses the default
-                // constrainWalkability of true.
+                // pConstrainDistance of true.
                 if (paramCount == 3 && translator.Assignable<UnityEngine.Vector3>(L, 2) && LuaTypes.LUA_TBOOLEAN == LuaAPI.lua_type(L, 3))
                 {
                     UnityEngine.Vector3 pos;
                     translator.Get(L, 2, out pos);
-                    bool constrainWalkability = LuaAPI.lua_toboolean(L, 3);
-                    Pathfinding.GraphNode result = target.GetNearestWalkableNode(pos, constrainWalkability);
+                    bool pConstrainDistance = LuaAPI.lua_toboolean(L, 3);
+                    Pathfinding.GraphNode result = target.GetNearestWalkableNode(pos, pConstrainDistance);
                     translator.Push(L, result);
                     return 1;
                 }
@@ -139,7 +139,7 @@ namespace XLua.CSObjectWrap
                 RaltaRia.MapAStar target = (RaltaRia.MapAStar)translator.FastGetCSObj(L, 1);
                 int paramCount = LuaAPI.lua_gettop(L);
 
-                // A fourth number becomes tagPenalty. With three arguments the C# default of -1
+                // A fourth number becomes enabledTags. With three arguments the C# default of -1
                 // applies.
                 if (paramCount == 4 && translator.Assignable<UnityEngine.Vector3>(L, 2) && translator.Assignable<UnityEngine.Vector3>(L, 3) && LuaTypes.LUA_TNUMBER == LuaAPI.lua_type(L, 4))
                 {
@@ -148,8 +148,8 @@ namespace XLua.CSObjectWrap
                     UnityEngine.Vector3 end;
                     translator.Get(L, 3, out end);
                     // xlua_tointeger converts the Lua number to an int.
-                    int tagPenalty = LuaAPI.xlua_tointeger(L, 4);
-                    bool result = target.CanReachability(start, end, tagPenalty);
+                    int enabledTags = LuaAPI.xlua_tointeger(L, 4);
+                    bool result = target.CanReachability(start, end, enabledTags);
                     LuaAPI.lua_pushboolean(L, result);
                     return 1;
                 }
