@@ -46,8 +46,7 @@ namespace RaltaRia
                 return;
 
             // Refreshes the last pushed area so nodes this obstacle blocked are recalculated.
-            Bounds bounds = this.prevBounds;
-            AstarPath.active.UpdateGraphs(bounds);
+            AstarPath.active.UpdateGraphs(prevBounds);
         }
 
         /// <summary>

@@ -65,9 +65,7 @@ namespace RaltaRia
             constraint.constrainDistance = pConstrainDistance;
 
             NNInfo info = AstarPath.active.GetNearest(pos, constraint);
-            GraphNode node = info.node;
-
-            return node;
+            return info.node;
         }
 
         /// <summary>

@@ -57,7 +57,7 @@ namespace RaltaRia
         /// <summary>
         /// Floor picks see ground, obstacles and water only; fog obstacles and roles are left out.
         /// </summary>
-        public static int Map_Floor_Mask = MapDefine.Ground_Layer_Mask | MapDefine.Obstacles_Layer_Mask | MapDefine.Map_Water_Layer_Mask;
+        public static int Map_Floor_Mask = Ground_Layer_Mask | Obstacles_Layer_Mask | Map_Water_Layer_Mask;
 
         #region 迷雾相关
 
