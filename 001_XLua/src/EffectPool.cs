@@ -328,7 +328,7 @@ public class EffectPool
         GameObject go = null;
         if (b)
         {
-            go = GameObject.Instantiate(b) as GameObject;
+            go = GameObject.Instantiate(b);
             go.name = effName;
             if (isUIEffect)
             {
