@@ -12,7 +12,7 @@ namespace QuasaRo
         // 下载的文件名后缀
         public const string TEMP_DOWN_NAME = ".temp";
 
-        private volatile ThreadDownloadEvent.eThreadState threadState = ThreadDownloadEvent.eThreadState.None;
+        private volatile eThreadState threadState = eThreadState.None;
 
         private WebClientEx webClient = null;
 
@@ -47,7 +47,7 @@ namespace QuasaRo
 
         public override bool IsPlaying()
         {
-            return this.threadState == ThreadDownloadEvent.eThreadState.Downloading;
+            return this.threadState == eThreadState.Downloading;
         }
 
         public override void Begin()
@@ -84,7 +84,7 @@ namespace QuasaRo
 
         public override void OnUpdate()
         {
-            if (this.threadState == ThreadDownloadEvent.eThreadState.Downloading)
+            if (this.threadState == eThreadState.Downloading)
             {
                 if (this.timeoutCheck.IsTimeout())
                 {
@@ -113,7 +113,7 @@ namespace QuasaRo
                 return;
             }
 
-            this.threadState = ThreadDownloadEvent.eThreadState.Downloading;
+            this.threadState = eThreadState.Downloading;
 
             this.limitBytes = this.mediator.LimitBytes;
             this.limitRangeBytes = 0;
@@ -336,7 +336,7 @@ namespace QuasaRo
                 this.webClient = null;
             }
             // 最后才置为空闲，否则线程可能已开始下一个下载，它的数据和webClient又被置空
-            this.threadState = ThreadDownloadEvent.eThreadState.None;
+            this.threadState = eThreadState.None;
         }
 
         private void Timeout()
