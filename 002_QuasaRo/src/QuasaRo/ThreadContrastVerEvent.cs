@@ -32,7 +32,7 @@ namespace QuasaRo
         private Dictionary<string, DownloadData> localPackage = null;
 
         // 断点续传文件
-        private Dictionary<string, string> dicBreadResume = null;
+        private Dictionary<string, string> dicBreakResume = null;
 
         //-------------------------------------------------
         // 服务器
@@ -146,7 +146,7 @@ namespace QuasaRo
         private void ParseBreakResume()
         {
             compBreakResume = true;
-            this.dicBreadResume = this.mediator.DicBreakResume;
+            this.dicBreakResume = this.mediator.DicBreakResume;
         }
 
         private HashSet<string> GetAllSandboxRes()
@@ -214,7 +214,7 @@ namespace QuasaRo
                     continue;
                 }
 
-                var breakResumeMD5 = this.dicBreadResume != null && this.dicBreadResume.ContainsKey(fileName) ? this.dicBreadResume[fileName] : string.Empty;
+                var breakResumeMD5 = this.dicBreakResume != null && this.dicBreakResume.ContainsKey(fileName) ? this.dicBreakResume[fileName] : string.Empty;
                 if (breakResumeMD5.Equals(svrHotfixData.MD5))
                 {
                     // 如果断点续传中的看MD5值 一样就表示不需要再次下载了.
