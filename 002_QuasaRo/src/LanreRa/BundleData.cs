@@ -119,8 +119,8 @@ namespace LanreRa
                 mPreload = null;
                 mDontUnload = new HashSet<string>();
             }
-            // Despite the name, this set collects the bundles that will be unloaded.
-            HashSet<string> dontHps = new HashSet<string>();
+            // This set collects the bundles that will be unloaded.
+            HashSet<string> unloadPaths = new HashSet<string>();
             Dictionary<string, AssetBundle>.Enumerator eratorBundle = mBundle.GetEnumerator();
             while (eratorBundle.MoveNext())
             {
@@ -129,7 +129,7 @@ namespace LanreRa
                 //强制所有的
                 if (force)
                 {
-                    dontHps.Add(bundlePath);
+                    unloadPaths.Add(bundlePath);
                     continue;
                 }
                 //标记不可卸载
@@ -138,7 +138,7 @@ namespace LanreRa
                     continue;
                 }
                 //已过滤
-                if (dontHps.Contains(bundlePath))
+                if (unloadPaths.Contains(bundlePath))
                 {
                     continue;
                 }
@@ -158,11 +158,11 @@ namespace LanreRa
                         }
                     }
                 }
-                dontHps.Add(pair.Key);
+                unloadPaths.Add(pair.Key);
             }
             eratorBundle.Dispose();
             //清除没有禁止卸载的bundle
-            foreach (string hostBundlePath in dontHps)
+            foreach (string hostBundlePath in unloadPaths)
             {
                 // The list is built first and unloaded after, because Unload removes entries from
                 // mBundle and changing it while enumerating would throw.
@@ -171,7 +171,7 @@ namespace LanreRa
             // Runs only after the bundles are unloaded, so assets they released can be collected
             // in the same pass.
             Resources.UnloadUnusedAssets();
-            dontHps = null;
+            unloadPaths = null;
             mPreload = null;
             mDontUnload = dontUnload;
             GC.Collect();
