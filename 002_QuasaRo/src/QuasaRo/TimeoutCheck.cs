@@ -3,10 +3,10 @@ namespace QuasaRo
     public class TimeoutCheck
     {
         // 超时检测 次数
-        private int timetouRangeTick = 0;
+        private int timeoutRangeTick = 0;
 
         // 超时检测 比对的字节
-        private long timetouRangeBytes = 0;
+        private long timeoutRangeBytes = 0;
 
         // 超时是次数 即 “checkTimeoutTick * 2 = n”s内没有任何进度及超时.
         private int timeoutTick = 5000;
@@ -30,13 +30,13 @@ namespace QuasaRo
 
         public void AddBytes(long addBytes)
         {
-            this.timetouRangeBytes += addBytes;
+            this.timeoutRangeBytes += addBytes;
         }
 
         public void ResetTimeout()
         {
-            this.timetouRangeTick = 0;
-            this.timetouRangeBytes = 0;
+            this.timeoutRangeTick = 0;
+            this.timeoutRangeBytes = 0;
 
             this.isChecking = false;
         }
@@ -48,14 +48,14 @@ namespace QuasaRo
                 return false;
             }
 
-            this.timetouRangeTick++;
+            this.timeoutRangeTick++;
 
-            if (this.timetouRangeTick < this.timeoutTick)
+            if (this.timeoutRangeTick < this.timeoutTick)
             {
                 return false;
             }
 
-            bool isTimeout = this.timetouRangeBytes < this.timeoutBytes;
+            bool isTimeout = this.timeoutRangeBytes < this.timeoutBytes;
 
             this.ResetTimeout();
 
