@@ -41,8 +41,6 @@ namespace LanreRa
                             buffer = mDecryptHandler(buffer);
                         }
                     }
-                    // The decoded string is not used; the raw bytes are returned.
-                    string content = Encoding.UTF8.GetString(buffer);
                     return buffer;
                 }
             }
