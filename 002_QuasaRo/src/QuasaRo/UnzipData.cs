@@ -11,8 +11,8 @@ namespace QuasaRo
         public long totalBytes;
         public uint unzipCount;
         const int BYTES_BIT = 8;
-        const int TOTAL_BYTES_INDEX = 8;
-        const int ZIP_COUNT_INDEX = 4;
+        const int TOTAL_BYTES_LENGTH = 8;
+        const int ZIP_COUNT_LENGTH = 4;
 
         /// <summary>
         /// With hasUnzipInfo, the first 12 bytes are a little-endian 8-byte total size followed by
@@ -27,18 +27,18 @@ namespace QuasaRo
             if (hasUnzipInfo)
             {
                 totalBytes = 0;
-                for (int i = 0; i < TOTAL_BYTES_INDEX; i++)
+                for (int i = 0; i < TOTAL_BYTES_LENGTH; i++)
                 {
                     totalBytes |= (long)bytes[i] << i * BYTES_BIT;
                 }
 
                 unzipCount = 0;
-                for (int i = 0; i < ZIP_COUNT_INDEX; i++)
+                for (int i = 0; i < ZIP_COUNT_LENGTH; i++)
                 {
-                    unzipCount |= (uint)bytes[i + TOTAL_BYTES_INDEX] << i * BYTES_BIT;
+                    unzipCount |= (uint)bytes[i + TOTAL_BYTES_LENGTH] << i * BYTES_BIT;
                 }
 
-                var index = TOTAL_BYTES_INDEX + ZIP_COUNT_INDEX;
+                var index = TOTAL_BYTES_LENGTH + ZIP_COUNT_LENGTH;
                 var length = bytes.Length - index;
                 this.bytes = new byte[length];
                 for (int i = 0; i < length; i++)
