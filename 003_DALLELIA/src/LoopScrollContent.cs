@@ -67,7 +67,7 @@ namespace DALLELIA
             this.totalCount = count;
             this.cellIniter = cellIniter;
             this.cellCreateHandler = cellCreateHandler;
-            this.row = (int)Mathf.CeilToInt(count / (float)this.column);
+            this.row = Mathf.CeilToInt(count / (float)this.column);
             // Must run before list is replaced, otherwise the old cells would be orphaned instead
             // of pooled.
             this.RecycleAll();
