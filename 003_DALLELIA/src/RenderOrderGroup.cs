@@ -27,11 +27,11 @@ namespace DALLELIA
         [SerializeField]
         public List<RenderOrder> group = new List<RenderOrder>();
 
-        public void Add(RenderOrder uidepth)
+        public void Add(RenderOrder order)
         {
-            group.Add(uidepth);
+            group.Add(order);
             // Add does not check for duplicates, so adding one element twice lists it twice.
-            uidepth.GroupOrder = this;
+            order.GroupOrder = this;
         }
 
         public void ResetRender()
